@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ButtonEvent {
+  public int eventID;
+  public PhantomPoint p;
+}

@@ -1,0 +1,7 @@
+public enum ReelFadeStates
+{
+	INVISIBLE,
+	VISIBLE,
+	FADE_IN,
+	FADE_OUT
+}

@@ -1,0 +1,5 @@
+public enum ReelSpinDirections
+{
+	FORWARDS,
+	BACKWARDS
+}

@@ -1,0 +1,9 @@
+public enum ReelStates
+{
+	STOPPED,
+	WAITING_TO_START_SPIN,
+	WINDING_UP,
+	SPINNING,
+	BOUNCING,
+	SHIFTING
+}

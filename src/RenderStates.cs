@@ -1,0 +1,6 @@
+public enum RenderStates
+{
+	SHOWING_REELS,
+	SHOWING_PAYCHARTS,
+	SHOWING_BONUS
+}

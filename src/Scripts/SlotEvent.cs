@@ -1,0 +1,9 @@
+public class SlotEvent
+{
+	public SlotEventTypes eventType;
+
+	public SlotEvent()
+	{
+		this.eventType = SlotEventTypes.NONE;
+	}
+}

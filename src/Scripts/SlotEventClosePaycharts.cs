@@ -1,0 +1,7 @@
+public class SlotEventClosePaycharts : SlotEvent
+{
+	public SlotEventClosePaycharts()
+	{
+		this.eventType = SlotEventTypes.CLOSE_PAYCHARTS;
+	}
+}

@@ -1,0 +1,7 @@
+public class SlotEventDisableInput : SlotEvent
+{
+	public SlotEventDisableInput()
+	{
+		this.eventType = SlotEventTypes.DISABLE_INPUT;
+	}
+}

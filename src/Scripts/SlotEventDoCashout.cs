@@ -1,0 +1,7 @@
+public class SlotEventDoCashout : SlotEvent
+{
+	public SlotEventDoCashout()
+	{
+		this.eventType = SlotEventTypes.DO_CASHOUT;
+	}
+}

@@ -1,0 +1,7 @@
+public class SlotEventEnableInput : SlotEvent
+{
+	public SlotEventEnableInput()
+	{
+		this.eventType = SlotEventTypes.ENABLE_INPUT;
+	}
+}

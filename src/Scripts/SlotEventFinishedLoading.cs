@@ -1,0 +1,7 @@
+public class SlotEventFinishedLoading : SlotEvent
+{
+	public SlotEventFinishedLoading()
+	{
+		this.eventType = SlotEventTypes.FINISHED_LOADING;
+	}
+}

@@ -1,0 +1,10 @@
+public class SlotEventForcePlayerHUDBankroll : SlotEvent
+{
+	public long playerRoll;
+
+	public SlotEventForcePlayerHUDBankroll(long bankroll)
+	{
+		this.eventType = SlotEventTypes.FORCE_PLAYER_HUD_BANKROLL;
+		this.playerRoll = bankroll;
+	}
+}

@@ -1,0 +1,7 @@
+public class SlotEventFreeSpinsStarted : SlotEvent
+{
+	public SlotEventFreeSpinsStarted()
+	{
+		this.eventType = SlotEventTypes.FREE_SPINS_STARTED;
+	}
+}

@@ -1,0 +1,7 @@
+public class SlotEventHandPay : SlotEvent
+{
+	public SlotEventHandPay()
+	{
+		this.eventType = SlotEventTypes.HAND_PAY;
+	}
+}

@@ -1,0 +1,7 @@
+public class SlotEventLosingSpin : SlotEvent
+{
+	public SlotEventLosingSpin()
+	{
+		this.eventType = SlotEventTypes.LOSING_SPIN;
+	}
+}

@@ -1,0 +1,7 @@
+public class SlotEventShowAchievements : SlotEvent
+{
+	public SlotEventShowAchievements()
+	{
+		this.eventType = SlotEventTypes.SHOW_ACHIEVEMENTS;
+	}
+}

@@ -1,0 +1,7 @@
+public class SlotEventShowPaycharts : SlotEvent
+{
+	public SlotEventShowPaycharts()
+	{
+		this.eventType = SlotEventTypes.SHOW_PAYCHARTS;
+	}
+}

@@ -1,0 +1,7 @@
+public class SlotEventSpinEnded : SlotEvent
+{
+	public SlotEventSpinEnded()
+	{
+		this.eventType = SlotEventTypes.SPIN_ENDED;
+	}
+}

@@ -1,0 +1,7 @@
+public class SlotEventWinningSpin : SlotEvent
+{
+	public SlotEventWinningSpin()
+	{
+		this.eventType = SlotEventTypes.WINNING_SPIN;
+	}
+}

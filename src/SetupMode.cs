@@ -1,0 +1,14 @@
+enum SetupMode
+{
+    testingConnection,
+    promptNoConnection,
+    startGettingAccountData,
+    waitingForAccountData,
+    doneGettingAccountData,
+    startRegistering,
+    waitingForRegistering,
+    doneRegistering,
+    startSyncBankroll,
+    waitingSyncBankroll,
+    doneSyncBankroll
+}

@@ -1,0 +1,6 @@
+public enum SlotCreditCounterStates
+{
+	IDLE,
+	LOOPING,
+	PLAYING_STINGER
+}

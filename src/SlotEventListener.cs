@@ -1,0 +1,4 @@
+public interface SlotEventListener
+{
+	void HandleSlotEvent(SlotEvent e);
+}

@@ -1,0 +1,4 @@
+public enum SlotTemplate5x3GameStates
+{
+	INITIAL_STATE,
+}

@@ -1,0 +1,4 @@
+public enum SlotTemplate5x4GameStates
+{
+	INITIAL_STATE,
+}

@@ -1,0 +1,5 @@
+public enum StretchMode
+{
+	NONE,
+	FILL_SCREEN
+}

@@ -1,0 +1,6 @@
+public enum SymbolAnimStates
+{
+	STOPPED,
+	ANIMATING,
+	INVISIBLE
+}

@@ -1,0 +1,8 @@
+public enum VetoVote
+{
+    ALLOW,
+    
+    DENY,
+    
+    ABSTAIN,
+}
