@@ -3,5 +3,6 @@ public enum ReelFadeStates
 	INVISIBLE,
 	VISIBLE,
 	FADE_IN,
-	FADE_OUT
+	FADE_OUT,
+	NO_FADE = INVISIBLE
 }

@@ -10,5 +10,6 @@ enum SetupMode
     doneRegistering,
     startSyncBankroll,
     waitingSyncBankroll,
-    doneSyncBankroll
+    doneSyncBankroll,
+    start
 }

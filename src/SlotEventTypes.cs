@@ -57,6 +57,7 @@ public enum SlotEventTypes
 	//For money display data controller
 	LOAD_SPECIAL_DATA=35,
 	SAVE_SPECIAL_DATA=36,
+	GAME_ACHIEVEMENT=37,
 	COUNT=37
 	
 }

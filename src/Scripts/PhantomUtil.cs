@@ -22,7 +22,7 @@ public class PhantomUtil {
 	
 	public static PhantomPoint GetCurrentMouseCoord()
 	{
-		if((int)DrawUtils.GetAspectRatio() == (int)AspectRatio.ASPECT_4_3)
+		if((int)DrawUtils.GetAspectRatio() == (int)AspectRatios.AR_4X3)
 		{
 			float width;
 			

@@ -281,7 +281,7 @@ public class PhantomFiveReelSlotGame : FiveReelSlotGame {
 				centerStatusText.Draw(transform1);
 			}
 		} else if (GameStates.SHOWING_PAYOUTS == m_eGameState && m_iCurrentWinningLineIndex >= 0 && m_iCurrentWinningLineIndex < currentWinningLines.Size()) {
-			SlotWinningLineData data = currentWinningLines[m_iCurrentWinningLineIndex];
+			WinningLineInfo data = currentWinningLines[m_iCurrentWinningLineIndex];
 			leftStatusText.SetColor(data.payboxColor);
 			leftStatusText.SetText(data.text);
 			leftStatusText.Draw();
