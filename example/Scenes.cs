@@ -1,0 +1,127 @@
+// The host's part of each scene: the GameObjects a Unity scene file would hold, built in code, with blank
+// placeholder art and the Inspector values the scripts need.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+
+public static class Scenes
+{
+	static readonly Dictionary<string, Action> builders = new Dictionary<string, Action> {
+		{ "Setup", () => Camera("Setup").AddComponent<SetupScript>().menuSkin = Skin("menuSkin", 3) },
+		{ "TournamentsMenu", BuildTournamentsMenu },
+		{ "Options", BuildOptions },
+		{ "Share", () => Camera("Share").AddComponent<ShareMenuScript>() },
+		{ "Review", BuildReview },
+		{ "Splash", () => Camera("Splash").AddComponent<SplashScreenLoad>().splashScreen = Art("splash", 1024, 768) },
+	};
+
+	public static ICollection<string> Names { get { return builders.Keys; } }
+
+	// starts the engine on a scene; every later level load comes back here
+	public static void Start(string scene)
+	{
+		PlayerLoop.Reset();
+		PlayerLoop.SceneBuilder = Build;
+		PlayerLoop.LoadScene(scene);
+		PlayerLoop.Frame();
+	}
+
+	static bool Build(string scene)
+	{
+		Action builder;
+		if (!builders.TryGetValue(scene, out builder))
+			return false;
+		SlotEventPrinter.Attach();
+		builder();
+		return true;
+	}
+
+	static GameObject Camera(string name)
+	{
+		GameObject go = new GameObject(name);
+		go.AddComponent<Camera>();
+		return go;
+	}
+
+	public static Texture2D Art(string name, int width, int height)
+	{
+		return new Texture2D(width, height) { name = name };
+	}
+
+	public static AudioClip Sound(string name)
+	{
+		return new AudioClip { name = name };
+	}
+
+	// a skin whose custom styles are named skin[0], skin[1], ... so the screen dump tells them apart
+	public static GUISkin Skin(string name, int styles)
+	{
+		GUISkin skin = new GUISkin { name = name };
+		GUIStyle[] custom = new GUIStyle[styles];
+		for (int i = 0; i < styles; i++)
+			custom[i] = new GUIStyle { name = name + "[" + i + "]" };
+		skin.customStyles = custom;
+		return skin;
+	}
+
+	static void BuildTournamentsMenu()
+	{
+		TournamentsMenuScript menu = Camera("TournamentsMenu").AddComponent<TournamentsMenuScript>();
+		menu.customSkin = Skin("tournamentSkin", 6);
+		menu.inProgressPopupSkin = Skin("inProgressPopupSkin", 2);
+		menu.endedPopupSkin = Skin("endedPopupSkin", 1);
+		menu.bgImage = Art("tournamentsBackground", 1024, 768);
+		menu.endedPopup = Art("endedPopup", 864, 536);
+		menu.inProgressPopup = Art("inProgressPopup", 864, 536);
+		menu.gray = Art("gray", 16, 16);
+		menu.loadingSplash = Art("loadingSplash", 652, 296);
+		menu.buttonClick = Sound("buttonClick");
+	}
+
+	static void BuildOptions()
+	{
+		OptionsMenuScript menu = Camera("Options").AddComponent<OptionsMenuScript>();
+		menu.menuSkin = Skin("menuSkin", 3);
+		menu.optionsSkin = Skin("optionsSkin", 3);
+		menu.background = Art("optionsBackground", 1024, 768);
+		menu.buttonClick = Sound("buttonClick");
+		menu.purchaseSkin = Skin("purchaseSkin", 11);
+	}
+
+	static void BuildReview()
+	{
+		ReviewScript review = Camera("Review").AddComponent<ReviewScript>();
+		review.reviewSkin = Skin("reviewSkin", 2);
+		review.background = Art("reviewBackground", 1024, 768);
+		review.buttonClick = Sound("buttonClick");
+	}
+}
+
+// Prints each slot event broadcast, with its fields, so the player's view of wins and credits shows as text.
+// It stays off the vetoable CASH_OUT and SHOW_INSERT_MONEY: a listener there would change their outcome.
+public static class SlotEventPrinter
+{
+	static readonly SlotEventDispatcher.EventHandler printer = Print;
+
+	public static void Attach()
+	{
+		SlotEventDispatcher.RemoveAllSlotEventListeners(printer);
+		foreach (SlotEventTypes type in Enum.GetValues(typeof(SlotEventTypes)))
+		{
+			if (type != SlotEventTypes.NONE && type != SlotEventTypes.COUNT && type != SlotEventTypes.CASH_OUT && type != SlotEventTypes.SHOW_INSERT_MONEY)
+				SlotEventDispatcher.AddSlotEventListener(type, printer);
+		}
+	}
+
+	static void Print(SlotEvent e)
+	{
+		string text = "[event] " + e.eventType;
+		foreach (FieldInfo field in e.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+		{
+			if (field.Name != "eventType" && !field.FieldType.IsArray)
+				text += " " + field.Name + "=" + field.GetValue(e);
+		}
+		PlayerLoop.Output(text);
+	}
+}
