@@ -27,14 +27,15 @@ public static class Scenes
 		PlayerLoop.Frame();
 	}
 
-	static bool Build(string scene)
+	static Action Build(string scene)
 	{
 		Action builder;
 		if (!builders.TryGetValue(scene, out builder))
-			return false;
-		SlotEventPrinter.Attach();
-		builder();
-		return true;
+			return null;
+		return () => {
+			SlotEventPrinter.Attach();
+			builder();
+		};
 	}
 
 	static GameObject Camera(string name)

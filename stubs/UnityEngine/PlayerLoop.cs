@@ -26,8 +26,8 @@ namespace UnityEngine
 		// every Debug.Log / print line, level load and sound goes here
 		public static Action<string> Output = Console.WriteLine;
 
-		// builds the named scene's objects; false when the level is not in this build
-		public static Func<string, bool> SceneBuilder = name => false;
+		// the host's builder of the named scene's objects; null when the level is not in this build
+		public static Func<string, Action> SceneBuilder = name => null;
 
 		// exceptions thrown by scripts: logged as Unity does, kept for the host and tests
 		public static readonly List<Exception> Errors = new List<Exception>();
@@ -59,31 +59,31 @@ namespace UnityEngine
 			Application.loadedLevelName = string.Empty;
 		}
 
-		// Loads a level as at start-up: the scene's objects get their fields before any Awake
+		// Loads a level as at start-up: the scene's objects get their fields before any Awake. A level the host
+		// does not know is not in this build: Unity logs it and the current scene stays.
 		public static bool LoadScene(string name, bool additive = false)
 		{
-			if (!additive)
-			{
-				foreach (GameObject go in objects.ToArray())
-					Object.Destroy(go);
-			}
-			building++;
-			bool known;
-			try
-			{
-				known = SceneBuilder(name);
-			}
-			finally
-			{
-				building--;
-			}
-			if (!known)
+			Action build = SceneBuilder(name);
+			if (build == null)
 			{
 				Output("Level '" + name + "' is not in this build");
 				return false;
 			}
 			if (!additive)
+			{
+				foreach (GameObject go in objects.ToArray())
+					Object.Destroy(go);
 				Application.loadedLevelName = name;
+			}
+			building++;
+			try
+			{
+				build();
+			}
+			finally
+			{
+				building--;
+			}
 			Output("[level] " + name + " loaded" + (additive ? " (additive)" : string.Empty));
 			AwakePending();
 			return true;
