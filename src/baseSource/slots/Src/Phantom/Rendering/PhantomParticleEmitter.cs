@@ -103,9 +103,8 @@ public class PhantomParticleEmitter
 	// Called by a particle as it is destroyed
 	public void OnParticleFinished(GameObject particle)
 	{
-		PhantomUnityParticle finished = particle.GetComponent<PhantomUnityParticle>();
 		for (int i = 0; i < particles.Size(); ++i) {
-			if (particles[i] == finished) {
+			if (particles[i].gameObject == particle) {
 				particles.RemoveAt(i);
 				return;
 			}

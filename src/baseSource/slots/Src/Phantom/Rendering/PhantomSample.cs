@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /**
- * A sound loaded by name (Resources.Load) and played on an AudioSource of its own GameObject: once, looping,
- * or faded out after a delay (ms) in steps over a duration (ms) of game time, then stopped.
+ * A sound loaded by name (Resources.Load) and played on an AudioSource of its own GameObject (named after the
+ * sound): once, looping, or faded out after a delay (ms) in steps over a duration (ms) of game time, then stopped.
  */
 public class PhantomSample
 {
@@ -39,10 +39,12 @@ public class PhantomSample
 	public void LoadSound(string name)
 	{
 		if (soundObject == null) {
-			soundObject = new GameObject("PhantomSample");
+			soundObject = new GameObject(name);
 			audioSource = soundObject.AddComponent<AudioSource>();
 			soundObject.AddComponent<Fader>().pSample = this;
 		}
+		// named after its sound, like the scene's sound objects
+		soundObject.name = name;
 		bFadingOut = false;
 		audioSource.Stop();
 		audioSource.clip = Resources.Load<AudioClip>(name);
