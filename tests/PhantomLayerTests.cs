@@ -172,13 +172,15 @@ public class PhantomLayerTests
 		PhantomTexture texture = new PhantomTexture(new Texture2D(200, 100) { name = "pic" }, 200, 100);
 		RenderTransform flipped = new RenderTransform();
 		flipped.horizFlip = true;
+		RenderTransform turned = new RenderTransform();
+		turned.rotate = 90;
 		bool bClip = true;
 		Run(() => {
 			if (bClip)
 				DrawUtils.SetClipRect(new PhantomRect(0.5f, 0, 0.5f, 1));
 			texture.DrawMid(0.5f, 0.5f, null);
 			texture.DrawMid(new PhantomPoint(0.5f, 0.5f), flipped);
-			texture.DrawMid(0.1f, 0.5f);
+			texture.DrawMid(0.1f, 0.5f, turned);
 			DrawUtils.UnSetClipRect();
 		});
 		List<DrawRecord> draws = Draws("pic");
@@ -193,6 +195,9 @@ public class PhantomLayerTests
 		draws = Draws("pic");
 		Assert.Equal(3, draws.Count);
 		AssertRect(draws[0].rect, 412, 334, 200, 100);
+		// turned clockwise around its middle (102.4, 384): the top left corner lands at (152.4, 284)
+		Assert.Equal(90, draws[2].rotation, 3);
+		AssertRect(draws[2].rect, 152.4f, 284, 200, 100);
 	}
 
 	[Fact]

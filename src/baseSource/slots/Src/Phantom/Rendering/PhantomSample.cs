@@ -1,53 +1,64 @@
 using UnityEngine;
 
 /**
- * A sound loaded by name (Resources.Load) and played on an AudioSource of its own GameObject (named after the
- * sound): once, looping, or faded out after a delay (ms) in steps over a duration (ms) of game time, then stopped.
+ * A sound loaded by name (Resources.Load) and played on the AudioSource of a GameObject named after it, which
+ * all samples of that sound share: once, looping, or faded out after a delay (ms) in steps over a duration (ms)
+ * of game time, then stopped.
  */
 public class PhantomSample
 {
-	// Runs the fade-out with the game's frames
+	// Keeps a sound's fade-out going with the game's frames
 	public class Fader : MonoBehaviour
 	{
-		public PhantomSample pSample;
+		public bool bFadingOut;
+		public float fStartTime;
+		public float fDuration;
+		public int iSteps;
+		public float fStartVolume;
 
 		public void Update()
 		{
-			if (pSample != null) {
-				pSample.UpdateFadeOut();
+			if (!bFadingOut) {
+				return;
 			}
+			float fElapsed = PhantomUtil.PhantomGetTimeMS() - fStartTime;
+			if (fElapsed < 0.0f) {
+				return;
+			}
+			AudioSource source = GetComponent<AudioSource>();
+			int iStep = fDuration > 0.0f ? (int)(fElapsed * iSteps / fDuration) : iSteps;
+			if (iStep >= iSteps) {
+				bFadingOut = false;
+				source.Stop();
+				source.volume = 0.0f;
+				return;
+			}
+			source.volume = fStartVolume * (iSteps - iStep) / iSteps;
 		}
 	}
 
 	private const float fDefaultFadeDuration = 100.0f;
 	private const int iDefaultFadeSteps = 8;
 
-	protected GameObject soundObject;
 	protected AudioSource audioSource;
-
-	protected bool bFadingOut;
-	protected float fFadeOutStartTime;
-	protected float fFadeOutDuration;
-	protected int iFadeOutSteps;
-	protected float fFadeOutVolume;
+	protected Fader fader;
 
 	public PhantomSample()
 	{
-		bFadingOut = false;
+		audioSource = null;
+		fader = null;
 	}
 
 	public void LoadSound(string name)
 	{
-		if (soundObject == null) {
+		GameObject soundObject = GameObject.Find(name);
+		fader = soundObject != null ? soundObject.GetComponent<Fader>() : null;
+		if (fader == null) {
 			soundObject = new GameObject(name);
-			audioSource = soundObject.AddComponent<AudioSource>();
-			soundObject.AddComponent<Fader>().pSample = this;
+			soundObject.AddComponent<AudioSource>().clip = Resources.Load<AudioClip>(name);
+			fader = soundObject.AddComponent<Fader>();
 		}
-		// named after its sound, like the scene's sound objects
-		soundObject.name = name;
-		bFadingOut = false;
-		audioSource.Stop();
-		audioSource.clip = Resources.Load<AudioClip>(name);
+		audioSource = soundObject.GetComponent<AudioSource>();
 	}
 
 	public void Play()
@@ -69,14 +80,14 @@ public class PhantomSample
 	// Fades out after fDelay ms: the volume drops in iSteps equal steps over fDuration ms, then the sound stops
 	public void SetFadeOut(float fDelay, float fDuration, int iSteps)
 	{
-		if (audioSource == null) {
+		if (fader == null) {
 			return;
 		}
-		bFadingOut = true;
-		fFadeOutStartTime = PhantomUtil.PhantomGetTimeMS() + fDelay;
-		fFadeOutDuration = fDuration;
-		iFadeOutSteps = iSteps > 0 ? iSteps : 1;
-		fFadeOutVolume = audioSource.volume;
+		fader.bFadingOut = true;
+		fader.fStartTime = PhantomUtil.PhantomGetTimeMS() + fDelay;
+		fader.fDuration = fDuration;
+		fader.iSteps = iSteps > 0 ? iSteps : 1;
+		fader.fStartVolume = audioSource.volume;
 	}
 
 	private void PlayClip(bool bLoop)
@@ -84,29 +95,10 @@ public class PhantomSample
 		if (audioSource == null || audioSource.clip == null) {
 			return;
 		}
-		bFadingOut = false;
+		fader.bFadingOut = false;
 		audioSource.Stop();
 		audioSource.loop = bLoop;
 		audioSource.volume = 1.0f;
 		audioSource.Play();
-	}
-
-	protected void UpdateFadeOut()
-	{
-		if (!bFadingOut) {
-			return;
-		}
-		float fElapsed = PhantomUtil.PhantomGetTimeMS() - fFadeOutStartTime;
-		if (fElapsed < 0.0f) {
-			return;
-		}
-		int iStep = fFadeOutDuration > 0.0f ? (int)(fElapsed * iFadeOutSteps / fFadeOutDuration) : iFadeOutSteps;
-		if (iStep >= iFadeOutSteps) {
-			bFadingOut = false;
-			audioSource.Stop();
-			audioSource.volume = 0.0f;
-			return;
-		}
-		audioSource.volume = fFadeOutVolume * (iFadeOutSteps - iStep) / iFadeOutSteps;
 	}
 }
