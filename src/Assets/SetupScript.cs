@@ -158,7 +158,7 @@ public class SetupScript : MonoBehaviour {
 			PersistentData.secret = PlayerPrefs.GetString("secret");
 			PersistentData.username = PlayerPrefs.GetString("username");
 
-			PlayerPrefs.SetString("userId", PersistentData.username);
+			PlayerPrefs.SetString("username", PersistentData.username);
 
 			if(!GameData.tjId.Equals(String.Empty)) {
 				Debug.Log("getAccountData: Setting userId to "+ PersistentData.userId + "");
