@@ -66,10 +66,21 @@ namespace UnityEngine
 		internal static bool clicked, clickUsed;
 		internal static string typed = string.Empty;
 		internal static int controlCount, focusedControl = -1;
+		// windows lie on top and take the clicks that fall in them: their screen rects from the last frame and this one
+		internal static List<Rect> windows = new List<Rect>(), nextWindows = new List<Rect>();
+		static int inWindow;
 
 		public static GUISkin skin { get; set; }
 		public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
 		public static bool enabled { get; set; } = true;
+
+		internal static void EndFrame()
+		{
+			List<Rect> last = windows;
+			windows = nextWindows;
+			nextWindows = last;
+			nextWindows.Clear();
+		}
 
 		internal static void BeginPass()
 		{
@@ -117,6 +128,8 @@ namespace UnityEngine
 			Vector2 p = new Vector2(mouse.x, Screen.height - mouse.y);
 			if (clip.HasValue && !clip.Value.Contains(p))
 				return false;
+			if (inWindow == 0 && windows.Exists(w => w.Contains(p)))
+				return false;
 			Rect screen = ToScreen(position);
 			if (!screen.Contains(p))
 				return false;
@@ -133,7 +146,7 @@ namespace UnityEngine
 		public static bool Button(Rect position, string text) { return Button(position, text, null); }
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
-			Record("button", text, style, null, position, new Rect(), Color.white);
+			Record(enabled ? "button" : "button[off]", text, style, null, position, new Rect(), Color.white);	// disabled: drawn greyed
 			return Hit(position);
 		}
 
@@ -175,9 +188,18 @@ namespace UnityEngine
 		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text)
 		{
 			Record("window", text, null, null, clientRect, new Rect(), Color.white);
+			nextWindows.Add(ToScreen(clientRect));
 			offsets.Push(new Vector2(clientRect.x, clientRect.y));
-			func(id);
-			offsets.Pop();
+			inWindow++;
+			try
+			{
+				func(id);
+			}
+			finally
+			{
+				inWindow--;
+				offsets.Pop();
+			}
 			return clientRect;
 		}
 	}

@@ -49,6 +49,8 @@ namespace UnityEngine
 			Errors.Clear();
 			GUI.draws.Clear();
 			GUI.focusedControl = -1;
+			GUI.windows.Clear();
+			GUI.nextWindows.Clear();
 			LastFrameDraws = new List<DrawRecord>();
 			Input.mousePosition = new Vector3();
 			Input.button = Input.buttonDown = Input.buttonUp = false;
@@ -143,6 +145,7 @@ namespace UnityEngine
 				Send(b, "OnGUI");
 			}
 			GUI.typed = string.Empty;
+			GUI.EndFrame();
 			LastFrameDraws = new List<DrawRecord>(GUI.draws);
 			LoadRequestedLevels();
 			Input.buttonDown = Input.buttonUp = false;
@@ -194,6 +197,9 @@ namespace UnityEngine
 				return;
 			foreach (MonoBehaviour b in Live())
 				Send(b, "OnApplicationQuit");
+			// as Unity does on quitting: the scene's objects are destroyed (OnDestroy)
+			foreach (GameObject go in objects.ToArray())
+				Object.Destroy(go);
 			QuitRequested = true;
 		}
 
