@@ -1,6 +1,8 @@
 // The example host: builds the named scene, runs the stand-in engine's player loop and feeds it the commands
-// read from standard input (click X Y, key NAME, type TEXT, wait SECONDS, screen, quit).
+// read from standard input (click X Y, key NAME, type TEXT, wait SECONDS, screen, load LEVEL, send OBJECT METHOD DATA,
+// quit).
 using System;
+using System.Reflection;
 using UnityEngine;
 
 public static class Program
@@ -12,6 +14,9 @@ public static class Program
 			Console.WriteLine("usage: dotnet run --project example -- SCENE   (scenes: " + string.Join(", ", Scenes.Names) + ")");
 			return 2;
 		}
+		// what the phone's launcher would hand the game (Device stand-in): SPIRITWOLF_AUTORUN=1, SPIRITWOLF_TOURNAMENT_ID=N
+		Device.autoRunFlag = Environment.GetEnvironmentVariable("SPIRITWOLF_AUTORUN") == "1";
+		int.TryParse(Environment.GetEnvironmentVariable("SPIRITWOLF_TOURNAMENT_ID"), out Device.autoTournamentId);
 		Scenes.Start(args[0]);
 		string line;
 		while (!PlayerLoop.QuitRequested && (line = Console.ReadLine()) != null)
@@ -48,6 +53,17 @@ public static class Program
 				foreach (DrawRecord draw in PlayerLoop.LastFrameDraws)
 					Console.WriteLine("  " + draw);
 				break;
+			// the Carousel's buttons (the Carousel is not in this build): go to another scene in the same run and start it
+			case "load":
+				Application.LoadLevel(rest);
+				PlayerLoop.Frame();
+				PlayerLoop.Frame();
+				break;
+			// a message from the phone plug-in (UnitySendMessage): OBJECT METHOD DATA
+			case "send":
+				string[] message = rest.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+				Send(message[0], message[1], message.Length > 2 ? message[2] : string.Empty);
+				break;
 			case "quit":
 				PlayerLoop.Quit();
 				break;
@@ -55,5 +71,26 @@ public static class Program
 				Console.WriteLine("unknown command: " + words[0]);
 				break;
 		}
+	}
+
+	public static void Send(string objectName, string method, string data)
+	{
+		GameObject go = GameObject.Find(objectName);
+		MonoBehaviour target = go != null ? go.GetComponent<MonoBehaviour>() : null;
+		MethodInfo m = target != null ? target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) : null;
+		if (m == null)
+		{
+			Console.WriteLine("no " + method + " on " + objectName);
+			return;
+		}
+		try
+		{
+			m.Invoke(target, new object[] { data });
+		}
+		catch (TargetInvocationException e)
+		{
+			PlayerLoop.Output("Exception: " + e.InnerException);
+		}
+		PlayerLoop.Frame();
 	}
 }

@@ -2,6 +2,7 @@
 // placeholder art and the Inspector values the scripts need.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 using UnityEngine;
 
@@ -21,6 +22,8 @@ public static class Scenes
 	// starts the engine on a scene; every later level load comes back here
 	public static void Start(string scene)
 	{
+		// the phone's locale: the game shows money as US dollars
+		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = new CultureInfo("en-US");
 		PlayerLoop.Reset();
 		PlayerLoop.SceneBuilder = Build;
 		PlayerLoop.LoadScene(scene);

@@ -1,5 +1,5 @@
 // Stand-in for the game's web server (a plain in-memory replacement, not the real server):
-// starts it on 127.0.0.1 and runs until killed.
+// starts it on 127.0.0.1 and runs until killed. --port N (or SPIRITWOLF_SERVER_PORT), --bankroll CENTS (new users' bankroll).
 using System;
 using System.Threading;
 
@@ -9,15 +9,19 @@ namespace GameServerStandIn {
 
 		public static void Main(string[] args) {
 			int port = DefaultPort;
+			long bankroll = 0;
 			string env = Environment.GetEnvironmentVariable("SPIRITWOLF_SERVER_PORT");
 			if (!string.IsNullOrEmpty(env))
 				port = int.Parse(env);
 			for (int i = 0; i + 1 < args.Length; i++) {
 				if (args[i] == "--port")
 					port = int.Parse(args[i + 1]);
+				if (args[i] == "--bankroll")
+					bankroll = long.Parse(args[i + 1]);
 			}
 
 			GameServer server = new GameServer();
+			server.StartingBankroll = bankroll;
 			server.Start(port);
 			Console.WriteLine("Game server stand-in listening on http://127.0.0.1:" + server.Port + "/");
 			Thread.Sleep(Timeout.Infinite);
