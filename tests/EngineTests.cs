@@ -20,7 +20,7 @@ public class EngineTests
 	[Fact]
 	public void SetupWithNoServerPromptsAndItsButtonLeavesForTheCarousel()
 	{
-		GameData.server = "http://127.0.0.1:1";
+		GameData.server = "http://127.0.0.1:" + GameServerStandIn.GameServer.FreePort();	// nothing listens there
 		List<string> output = StartScene("Setup");
 		PlayerLoop.Wait(0.2f);
 		Assert.Contains(PlayerLoop.LastFrameDraws, d => d.kind == "button" && d.style == "menuSkin[2]");

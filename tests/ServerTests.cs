@@ -1,0 +1,72 @@
+using System.Collections;
+using GameServerStandIn;
+using UnityEngine;
+using Xunit;
+
+// The bankroll and stars rules (PersistentData) and the signed two-step exchange with the server.
+public class ServerTests : WithServer
+{
+	// runs one of PersistentData's coroutines to its end (its WWW answers are in as soon as they are made)
+	static void Run(IEnumerator routine)
+	{
+		while (routine.MoveNext())
+		{
+		}
+	}
+
+	[Fact]
+	public void BankrollAndStarsNeverGoBelowZeroLocallyAndSyncStoresTheServersValue()
+	{
+		User user = Register(1000);
+		PersistentData.subtractBankroll(1500);
+		Assert.Equal(0, PersistentData.getBankroll());
+		PersistentData.addBankroll(700);
+		Assert.Equal(-800, PersistentData.getBankDelta());
+		Run(PersistentData.trySyncBankroll());
+		Assert.Equal(200, user.Bankroll);
+		Assert.Equal(200, PersistentData.getBankroll());
+		Assert.Equal(0, PersistentData.getBankDelta());
+
+		user.Stars = 120;
+		PersistentData.addStars(50);
+		PersistentData.subtractStars(80);
+		Assert.Equal(0, PersistentData.getStars());
+		Run(PersistentData.trySyncStars());
+		Assert.Equal(90, user.Stars);
+		Assert.Equal(90, PersistentData.getStars());
+		Assert.Equal(0, PersistentData.getStarsDelta());
+	}
+
+	[Fact]
+	public void AWrongSignatureChangesNothing()
+	{
+		User user = Register(1000);
+		PersistentData.addBankroll(500);
+		string deviceId = Device.deviceId;
+		Device.deviceId = "another-phone";	// signs with a device id the server does not know for this user
+		try
+		{
+			Run(PersistentData.trySyncBankroll());
+		}
+		finally
+		{
+			Device.deviceId = deviceId;
+		}
+		Assert.Equal(1000, user.Bankroll);
+		Assert.Equal(1500, PersistentData.getBankroll());
+		Assert.Equal(500, PersistentData.getBankDelta());
+	}
+
+	[Fact]
+	public void AChallengeIsUsedOnce()
+	{
+		User user = Register(0);
+		string url = GameData.server + "/update_bankroll.php?uid=" + user.Id + "&secret=" + user.Secret + "&delta=300";
+		JSONObject challenge = new JSONObject(new WWW(url).text);
+		long t = (long)challenge.getULong("t");
+		url += "&t=" + t + "&a=" + Util.Md5Sum(challenge.getString("c") + (t - 7) + 300 + user.Id + Device.getDeviceId());
+		Assert.Equal("ok", new JSONObject(new WWW(url).text).getString("status"));
+		Assert.Equal("error", new JSONObject(new WWW(url).text).getString("status"));
+		Assert.Equal(300, user.Bankroll);
+	}
+}
