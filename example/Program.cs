@@ -73,7 +73,16 @@ public static class Program
 		}
 	}
 
-	public static void Send(string objectName, string method, string data)
+	static void Send(string objectName, string method, string data)
+	{
+		// a purchase or a paid offer is never made from here: only a test's own call may deliver one
+		if (method == "PurchaseSuceeded" || method == "AddTapjoyPoints")
+			Console.WriteLine(method + " comes only from the store: not sent");
+		else
+			Deliver(objectName, method, data);
+	}
+
+	public static void Deliver(string objectName, string method, string data)
 	{
 		GameObject go = GameObject.Find(objectName);
 		MonoBehaviour target = go != null ? go.GetComponent<MonoBehaviour>() : null;

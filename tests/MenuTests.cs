@@ -183,7 +183,7 @@ public class MenuTests : WithServer
 	{
 		User user = Register(0);
 		Program.Run("load Options");
-		Program.Run("send Options PurchaseSuceeded {\"pod\":100}");
+		Program.Deliver("Options", "PurchaseSuceeded", "{\"pod\":100}");
 		PlayerLoop.Wait(0.05f);
 		Assert.Equal(100, user.Stars);
 
