@@ -62,20 +62,20 @@ namespace UnityEngine
 		}
 
 		// Loads a level as at start-up: the scene's objects get their fields before any Awake. A level the host
-		// does not know is not in this build: Unity logs it and the current scene stays.
+		// does not know is not in this build: the scene is left all the same, as for another app.
 		public static bool LoadScene(string name, bool additive = false)
 		{
 			Action build = SceneBuilder(name);
-			if (build == null)
-			{
-				Output("Level '" + name + "' is not in this build");
-				return false;
-			}
 			if (!additive)
 			{
 				foreach (GameObject go in objects.ToArray())
 					Object.Destroy(go);
 				Application.loadedLevelName = name;
+			}
+			if (build == null)
+			{
+				Output("Level '" + name + "' is not in this build");
+				return false;
 			}
 			building++;
 			try
