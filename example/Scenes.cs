@@ -14,6 +14,8 @@ public static class Scenes
 		{ "Share", () => Camera("Share").AddComponent<ShareMenuScript>() },
 		{ "Review", BuildReview },
 		{ "Splash", () => Camera("Splash").AddComponent<SplashScreenLoad>().splashScreen = Art("splash", 1024, 768) },
+		{ "Testing", BuildTesting },
+		{ GameData.gameSceneName, BuildGame },
 	};
 
 	public static ICollection<string> Names { get { return builders.Keys; } }
@@ -87,6 +89,38 @@ public static class Scenes
 		menu.background = Art("optionsBackground", 1024, 768);
 		menu.buttonClick = Sound("buttonClick");
 		menu.purchaseSkin = Skin("purchaseSkin", 11);
+	}
+
+	// every public Texture2D field of the slot game (its own, its family's, the engine's) gets a placeholder named after it
+	public static void SlotArt(FiveReelSlotGame game)
+	{
+		foreach (FieldInfo field in game.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+		{
+			if (field.FieldType == typeof(Texture2D) && field.GetValue(game) == null)
+				field.SetValue(game, Art(field.Name, 1024, 1024));
+		}
+	}
+
+	// the testing controller with Spirit Wolf: cheats on, money when the game asks for it
+	static void BuildTesting()
+	{
+		GameObject go = Camera("Testing");
+		go.AddComponent<TestingGameController>();
+		SlotArt(go.AddComponent<SpiritWolfSlotGame>());
+	}
+
+	// the game scene: the mobile controller with Spirit Wolf, and the celebration sounds it finds by name
+	static void BuildGame()
+	{
+		GameObject go = Camera(GameData.gameSceneName);
+		MobileGameController controller = go.AddComponent<MobileGameController>();
+		controller.submitScoreSkin = Skin("submitScoreSkin", 3);
+		controller.purchaseSkin = Skin("purchaseSkin", 11);
+		controller.background = Art("purchaseBackground", 1024, 768);
+		controller.buttonClick = Sound("buttonClick");
+		SlotArt(go.AddComponent<SpiritWolfSlotGame>());
+		foreach (string name in new[] { "CelebrationCoins", "CelebrationConfettiLarge", "CelebrationConfettiMed", "CelebrationConfettiSmall" })
+			new GameObject(name).AddComponent<AudioSource>().clip = Sound(name);
 	}
 
 	static void BuildReview()

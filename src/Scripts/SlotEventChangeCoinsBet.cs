@@ -4,7 +4,7 @@ public class SlotEventChangeCoinsBet : SlotEvent
 
 	public SlotEventChangeCoinsBet(int coinsBet)
 	{
-		this.eventType = SlotEventTypes.BONUS_ENDED;
+		this.eventType = SlotEventTypes.CHANGE_COINS_BET;
 		this.coinsBet = coinsBet;
 	}
 }

@@ -34,7 +34,17 @@ namespace UnityEngine
 		Backspace = 8,
 		Return = 13,
 		Escape = 27,
-		Space = 32
+		Space = 32,
+		Alpha0 = 48,
+		Alpha1 = 49,
+		Alpha2 = 50,
+		Alpha3 = 51,
+		Alpha4 = 52,
+		Alpha5 = 53,
+		Alpha6 = 54,
+		Alpha7 = 55,
+		Alpha8 = 56,
+		Alpha9 = 57
 	}
 
 	// Set by the host; mouse coordinates have their origin at the bottom left, as in Unity
