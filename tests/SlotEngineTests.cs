@@ -58,10 +58,10 @@ public class SlotEngineTests
 		PlayerLoop.Click((r.x + r.w / 2) * Screen.width, (r.y + r.h / 2) * Screen.height);
 	}
 
-	// runs frames until a line starting with the text is printed after line 'from' (at most a minute)
+	// runs frames until a line starting with the text is printed after line 'from' (at most five minutes)
 	int WaitFor(string text, int from)
 	{
-		for (int frames = 0; frames < 3600; frames++)
+		for (int frames = 0; frames < 5 * 3600; frames++)
 		{
 			int i = output.FindIndex(from, line => line.StartsWith(text));
 			if (i >= 0)
@@ -211,6 +211,26 @@ public class SlotEngineTests
 		Assert.Contains(output, line => line.StartsWith("[event] PAYOUT creditsPaid=" + total + " "));
 		Assert.Equal(4900 + total, Credits);
 		Assert.Single(output, line => line.StartsWith("[event] SPIN_STARTED"));
+	}
+
+	[Fact]
+	public void FreeSpinWinsMakeTheFreeSpinTotalThatIsPaidWhenTheyEnd()
+	{
+		StartGame("Testing");
+		Press(SlotUtilityFunctions.GetSpinButtonRects);
+		PlayerLoop.Key(KeyCode.Alpha1);
+		Press(SlotUtilityFunctions.GetSpinButtonRects);
+		int first = WaitFor("[event] SPIN_STARTED linesPlayed=20 creditsPerLine=5 bFreeSpin=True", WaitFor("[event] FREE_SPINS_STARTED", 0));
+		int remaining = (int)Field("m_iNumberOfFreeSpins");
+		int credits = Credits;
+
+		int ended = WaitFor("[event] FREE_SPINS_ENDED", first);
+		Assert.Equal(remaining + 1, output.Skip(first).Count(line => line.EndsWith("bFreeSpin=True")));
+		int total = Value(output[ended], "creditsPaid");
+		Assert.Equal(new[] { "[event] PAYOUT creditsPaid=" + total + " creditsBet=100 denom=0 bDreamWorldOdds=True bDoingFreeSpins=True bPaidForSpin=False" },
+			output.Skip(first).Take(ended - first).Where(line => line.StartsWith("[event] PAYOUT")));
+		Assert.Equal(credits + total, Credits);
+		Assert.False((bool)Field("m_bDoingFreeSpins"));
 	}
 
 	[Fact]

@@ -124,7 +124,7 @@ public class FiveReelSlotGame : PhantomGame {
 	private SlotCounterLoop m_CounterLoop;
 
 	// Bonus symbol effects are drawn at these points (reel, row)
-	protected PhantomPoint[,] m_BonusSymbolCoords;
+	private PhantomPoint[,] m_BonusSymbolCoords;
 
 	private PhantomTexture m_pReelPlateDrawable;
 	private PhantomButton[] m_CaseButtons;
@@ -824,9 +824,6 @@ public class FiveReelSlotGame : PhantomGame {
 
 	// The reels are still: the pre-pay bonuses, then the spin's payout
 	private void EndReelSpin() {
-		if (m_bPaybackOddsChangePending && !m_bDoingFreeSpins) {
-			ApplyPaybackOdds();
-		}
 		m_SpinPayoutTask = new BonusInformation();
 		m_SpinPayoutTask.eTaskType = BonusRoundTasks.PAYOUT;
 		m_SpinPayoutTask.bAddPaylinePayoutsEvent = true;
@@ -851,6 +848,9 @@ public class FiveReelSlotGame : PhantomGame {
 	private void ArmCheat(int symbol) {
 		int iRow = (SlotUtilityFunctions.GetSlotRowCount(m_eSlotType) + 1) / 2;
 		for (int i = 0; i < m_iNumberOfReels; ++i) {
+			if (slotReels[i].iReelStrip == null) {
+				return;
+			}
 			int iStops = slotReels[i].GetNumberOfStops();
 			iCheatSymbols[i] = UnityEngine.Random.Range(0, iStops);
 			for (int j = 0; j < iStops; ++j) {
