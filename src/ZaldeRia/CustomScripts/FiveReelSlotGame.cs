@@ -659,14 +659,12 @@ public class FiveReelSlotGame : PhantomGame {
 		m_bInputDisabledByEvent = true;
 	}
 
-	// Asks for money; unless someone objects the game waits for it when it has none
+	// Asks for money: a money controller may put some in (and veto the game's own "Insert Money", shown anyway
+	// while the credits are short of the bet)
 	private void AskForMoney() {
 		SlotEventShowInsertMoney ask = new SlotEventShowInsertMoney(m_iCredits, (int)m_eDenomination);
 		ask.bDreamWorld = bDreamWorld;
-		VetoResult result = SlotEventDispatcher.VetoableBroadcast(ask);
-		if (result != VetoResult.DENIED && m_iCredits == 0 && !m_bTournamentMode && m_eGameState == GameStates.PLACING_BETS) {
-			SetGameState(GameStates.INSERTING_MONEY);
-		}
+		SlotEventDispatcher.VetoableBroadcast(ask);
 	}
 
 	// Cashes the credits out unless a listener vetoes it
