@@ -103,6 +103,8 @@ public class FiveReelSlotGame : PhantomGame {
 	private bool m_bInputDisabledByEvent;
 	private float m_fPaylinesChangedTime;
 	private bool[] m_bReelLanded;
+	// How far each reel had travelled when the spin started
+	private float[] m_fReelTravelAtSpinStart;
 
 	// The main task queue (bonuses that keep their own queue hold it while they run)
 	private PhantomArrayList<BonusInformation> m_TaskQueue = new PhantomArrayList<BonusInformation>();
@@ -168,6 +170,7 @@ public class FiveReelSlotGame : PhantomGame {
 		InitReels();
 		iCheatSymbols = new int[m_iNumberOfReels];
 		m_bReelLanded = new bool[m_iNumberOfReels];
+		m_fReelTravelAtSpinStart = new float[m_iNumberOfReels];
 		iSymbolRank = new int[0];
 
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.INSERT_MONEY, HandleInsertMoneyEvent);
@@ -492,17 +495,21 @@ public class FiveReelSlotGame : PhantomGame {
 	}
 
 	/// <summary>
-	/// Updates the reels and lets each spinning reel stop once the reel on its left has stopped; keeps the credit
-	/// counter loop going.
+	/// Updates the reels and lets each spinning reel stop once the reel on its left has stopped and it has brought
+	/// a whole new window round from its strip (a bonus may have changed the last window's symbols, which must not
+	/// stay on show); keeps the credit counter loop going.
 	/// </summary>
 	public virtual void UpdateGameObjects() {
+		int iRows = SlotUtilityFunctions.GetSlotRowCount(m_eSlotType);
 		for (int i = 0; i < m_iNumberOfReels; ++i) {
-			if (slotReels[i] == null) {
+			SlotReel reel = slotReels[i];
+			if (reel == null) {
 				continue;
 			}
-			slotReels[i].Update();
-			if (slotReels[i].IsSpinning() && (i == 0 || slotReels[i - 1] == null || !slotReels[i - 1].IsSpinning())) {
-				slotReels[i].SetOKToStopSpinning(true);
+			reel.Update();
+			bool bNewWindow = reel.fAmountMoved - m_fReelTravelAtSpinStart[i] >= (iRows + 1) * reel.fSlotSymbolHeight;
+			if (reel.IsSpinning() && bNewWindow && (i == 0 || slotReels[i - 1] == null || !slotReels[i - 1].IsSpinning())) {
+				reel.SetOKToStopSpinning(true);
 			}
 		}
 		if (m_CounterLoop != null) {
@@ -756,6 +763,7 @@ public class FiveReelSlotGame : PhantomGame {
 		m_bShowingSolidPaylines = false;
 		for (int i = 0; i < m_iNumberOfReels; ++i) {
 			m_bReelLanded[i] = false;
+			m_fReelTravelAtSpinStart[i] = slotReels[i].fAmountMoved;
 		}
 		m_strEncouragementText = GetEncouragementText();
 		SetAllSymbolsState(SymbolStates.IDLE);
