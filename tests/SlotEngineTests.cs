@@ -195,6 +195,19 @@ public class SlotEngineTests
 	}
 
 	[Fact]
+	public void TheCaseButtonsTakeInputOnlyWhenTheControllerLetsThem()
+	{
+		StartGame(GameData.gameSceneName);
+		PurchaseScript purchase = GameObject.Find(GameData.gameSceneName).GetComponent<MobileGameController>().purchaseScript;
+		purchase.Show();
+		Press(SlotUtilityFunctions.GetSpinButtonRects);
+		Assert.DoesNotContain(output, line => line.StartsWith("[event] SPIN_STARTED"));
+		purchase.Hide();
+		Press(SlotUtilityFunctions.GetSpinButtonRects);
+		Assert.Contains(output, line => line.StartsWith("[event] SPIN_STARTED"));
+	}
+
+	[Fact]
 	public void APayoutCountsIntoTheCreditsAndTheSpinButtonFinishesItAtOnce()
 	{
 		StartGame("Testing");

@@ -99,7 +99,8 @@ public class FiveReelSlotGame : PhantomGame {
 	private bool m_bUsingFreeSpinReelProbs;
 	private bool m_bPaybackOddsChangePending;
 	private bool m_bInitialised;
-	private bool m_bInputTakenThisFrame;
+	// The frame the game last took input (the case buttons answer only in such a frame)
+	private int m_iInputFrame = -1;
 	private bool m_bInputDisabledByEvent;
 	private float m_fPaylinesChangedTime;
 	private bool[] m_bReelLanded;
@@ -203,6 +204,7 @@ public class FiveReelSlotGame : PhantomGame {
 
 	protected void OnGUI() {
 		if (m_bInitialised) {
+			bInputDisabled = m_bInputDisabledByEvent || m_iInputFrame != Time.frameCount;
 			Draw();
 		}
 	}
@@ -385,7 +387,7 @@ public class FiveReelSlotGame : PhantomGame {
 	/// enabled, the digit keys. Without it this frame the case buttons are disabled.
 	/// </summary>
 	public override void HandleInput() {
-		m_bInputTakenThisFrame = true;
+		m_iInputFrame = Time.frameCount;
 		if (!m_bInitialised || m_bInputDisabledByEvent) {
 			return;
 		}
@@ -424,9 +426,6 @@ public class FiveReelSlotGame : PhantomGame {
 		if (!m_bInitialised || isPaused) {
 			return;
 		}
-		bInputDisabled = m_bInputDisabledByEvent || !m_bInputTakenThisFrame;
-		m_bInputTakenThisFrame = false;
-
 		if (m_bShowingSolidPaylines && PhantomUtil.PhantomGetTimeMS() - m_fPaylinesChangedTime > SOLID_PAYLINES_TIME_MS) {
 			m_bShowingSolidPaylines = false;
 		}
