@@ -1084,7 +1084,8 @@ public class FiveReelSlotGame : PhantomGame {
 				strStinger += (m_iLastCounterLoopPlayedIndex + 1);
 			}
 		}
-		if (m_CounterLoop != null) {
+		// (a pay with no loop of its own leaves the last loop's stinger to finish)
+		if (m_CounterLoop != null && strLoop.Length > 0) {
 			m_CounterLoop.Start(strLoop, strStinger, GetCounterLoopBeatTime(eType));
 		}
 		if (eType == CreditCounterLoopTypes.SMALL_JACKPOT) {
