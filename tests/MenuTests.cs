@@ -83,9 +83,9 @@ public class MenuTests : WithServer
 		Device.autoRunFlag = true;
 		Device.autoTournamentId = 2;
 		Register(0);
-		Assert.Contains("Level '" + GameData.gameSceneName + "' is not in this build", output);
-		Assert.True(LevelLoader.getBool("inTournament"));
-		Assert.Equal(2, LevelLoader.getInt("tournamentId"));
+		PlayerLoop.Wait(0.2f);
+		Assert.Contains("[level] " + GameData.gameSceneName + " loaded", output);
+		Assert.True(Shown("Spins Remaining 100"));
 	}
 
 	[Fact]
@@ -97,7 +97,7 @@ public class MenuTests : WithServer
 		PlayerLoop.Wait(0.1f);
 		Assert.True(Drawn("button", "menuSkin[2]"));
 		PlayerLoop.Click(492, 328);
-		Assert.Contains("Level '" + GameData.gameSceneName + "' is not in this build", output);
+		Assert.Contains("[level] " + GameData.gameSceneName + " loaded", output);
 		Assert.Empty(server.Users);
 	}
 
@@ -126,9 +126,9 @@ public class MenuTests : WithServer
 		PlayerLoop.Frame();
 		Assert.True(Shown("1st  Fang") && Shown("4200"));
 		PlayerLoop.Click(342, 538);
-		Assert.Contains("Level '" + GameData.gameSceneName + "' is not in this build", output);
-		Assert.True(LevelLoader.getBool("inTournament"));
-		Assert.Equal(1, LevelLoader.getInt("tournamentId"));
+		PlayerLoop.Wait(0.2f);
+		Assert.Contains("[level] " + GameData.gameSceneName + " loaded", output);
+		Assert.True(Shown("Spins Remaining 50"));
 	}
 
 	[Fact]
@@ -239,6 +239,6 @@ public class MenuTests : WithServer
 	{
 		output = EngineTests.StartScene("Splash");
 		Assert.Contains(PlayerLoop.LastFrameDraws, d => d.texture == "splash" && d.rect.width == 1024 && d.rect.height == 768);
-		Assert.Contains("Level '" + GameData.gameSceneName + "' is not in this build", output);
+		Assert.Contains("[level] " + GameData.gameSceneName + " loaded", output);
 	}
 }

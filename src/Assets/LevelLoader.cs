@@ -1,7 +1,8 @@
 using UnityEngine;
 using System.Collections;
 
-// Loads a level and hands it key/value parameters: Load(level, "key", value, "key", value, ...)
+// Loads a level and hands it key/value parameters: Load(level, "key", value, "key", value, ...).
+// The level reads each parameter once; a later load without parameters finds none.
 public class LevelLoader
 {
 	private static Hashtable parameters = new Hashtable();
@@ -17,11 +18,20 @@ public class LevelLoader
 
 	public static bool getBool(string key)
 	{
-		return parameters.ContainsKey(key) && (bool)parameters[key];
+		object value = take(key);
+		return value != null && (bool)value;
 	}
 
 	public static int getInt(string key)
 	{
-		return parameters.ContainsKey(key) ? (int)parameters[key] : 0;
+		object value = take(key);
+		return value != null ? (int)value : 0;
+	}
+
+	private static object take(string key)
+	{
+		object value = parameters[key];
+		parameters.Remove(key);
+		return value;
 	}
 }
