@@ -50,7 +50,7 @@ public static class Program
 				break;
 			case "screen":
 				Console.WriteLine("-- screen at " + UnityEngine.Time.time.ToString("0.00") + " s --");
-				foreach (DrawRecord draw in PlayerLoop.LastFrameDraws)
+				foreach (string draw in ScreenText.Lines(PlayerLoop.LastFrameDraws))
 					Console.WriteLine("  " + draw);
 				break;
 			// the Carousel's buttons (the Carousel is not in this build): go to another scene in the same run and start it

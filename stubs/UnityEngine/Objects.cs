@@ -32,6 +32,14 @@ namespace UnityEngine
 			obj.destroyed = true;
 		}
 
+		public static Object[] FindObjectsOfType(Type type)
+		{
+			List<Object> found = new List<Object>();
+			foreach (GameObject go in PlayerLoop.objects)
+				found.AddRange(go.components.FindAll(c => type.IsInstanceOfType(c)));
+			return found.ToArray();
+		}
+
 		public static implicit operator bool(Object exists)
 		{
 			return !ReferenceEquals(exists, null) && !exists.destroyed;
