@@ -16,6 +16,7 @@ public static class Scenes
 		{ "Review", BuildReview },
 		{ "Splash", () => Camera("Splash").AddComponent<SplashScreenLoad>().splashScreen = Art("splash", 1024, 768) },
 		{ "Testing", BuildTesting },
+		{ "Hex", BuildHex },
 		{ GameData.gameSceneName, BuildGame },
 	};
 
@@ -111,6 +112,14 @@ public static class Scenes
 		GameObject go = Camera("Testing");
 		go.AddComponent<TestingGameController>();
 		SlotArt(go.AddComponent<SpiritWolfSlotGame>());
+	}
+
+	// the hex slot family's example game (ExampleHexGame) with the testing controller: money when the game asks for it
+	static void BuildHex()
+	{
+		GameObject go = Camera("Hex");
+		go.AddComponent<TestingGameController>();
+		SlotArt(go.AddComponent<ExampleHexGame>());
 	}
 
 	// the game scene: the mobile controller with Spirit Wolf, and the celebration sounds it finds by name
