@@ -43,7 +43,7 @@ public class SlotTemplate5x3Game : FiveReelSlotGame {
 		m_iPaylinesBetCount		= 25;//Change
 		m_iBetPerLine			= 5;//Change
 		for (int iAnimationCount = 0; iAnimationCount < SLOT_TEMPLATE_5X3_SYMBOL_MAX_SYMBOL_ENUM; iAnimationCount++)
-			animatingSymbols[iAnimationCount].StartAnimating();
+			if (animatingSymbols[iAnimationCount] != null) animatingSymbols[iAnimationCount].StartAnimating();
 		InitSymbolPays();
 		InitReelProbs();
 	}

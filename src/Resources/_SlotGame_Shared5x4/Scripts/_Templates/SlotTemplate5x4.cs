@@ -43,7 +43,7 @@ public class SlotTemplate5x4 : FiveReelSlotGame {
 		m_iPaylinesBetCount		= 40;//Change
 		m_iBetPerLine			= 5;//Change
 		for (int iAnimationCount = 0; iAnimationCount < SLOT_TEMPLATE_5X4_SYMBOL_MAX_SYMBOL_ENUM; iAnimationCount++)
-			animatingSymbols[iAnimationCount].StartAnimating();
+			if (animatingSymbols[iAnimationCount] != null) animatingSymbols[iAnimationCount].StartAnimating();
 		InitSymbolPays();
 		InitReelProbs();
 	}
