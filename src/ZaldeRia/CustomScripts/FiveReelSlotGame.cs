@@ -416,6 +416,10 @@ public class FiveReelSlotGame : PhantomGame {
 					ArmCheat(i);
 				}
 			}
+			// B for a bonus symbol past the digits (the templates' is 10)
+			if (Input.GetKeyDown(KeyCode.B) && GetBonusSymbol() >= 0) {
+				ArmCheat(GetBonusSymbol());
+			}
 		}
 	}
 
