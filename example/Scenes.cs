@@ -16,6 +16,8 @@ public static class Scenes
 		{ "Review", BuildReview },
 		{ "Splash", () => Camera("Splash").AddComponent<SplashScreenLoad>().splashScreen = Art("splash", 1024, 768) },
 		{ "Testing", BuildTesting },
+		{ "Template5x3", () => BuildTemplate<SlotTemplate5x3Game>("Template5x3") },
+		{ "Template5x4", () => BuildTemplate<SlotTemplate5x4>("Template5x4") },
 		{ GameData.gameSceneName, BuildGame },
 	};
 
@@ -111,6 +113,17 @@ public static class Scenes
 		GameObject go = Camera("Testing");
 		go.AddComponent<TestingGameController>();
 		SlotArt(go.AddComponent<SpiritWolfSlotGame>());
+	}
+
+	// a slot template with the testing controller (money when the game asks for it, on the payback setting the
+	// template writes strips for), and the sound objects the template finds by name
+	static void BuildTemplate<T>(string name) where T : FiveReelSlotGame, new()
+	{
+		GameObject go = Camera(name);
+		go.AddComponent<TestingGameController>();
+		SlotArt(go.AddComponent<T>());
+		foreach (string sound in new[] { "SoundObjectNameHere", "BonusRoundMusic" })
+			new GameObject(sound).AddComponent<AudioSource>().clip = Sound(sound);
 	}
 
 	// the game scene: the mobile controller with Spirit Wolf, and the celebration sounds it finds by name
