@@ -125,6 +125,7 @@ public class FiveReelSlotGame : PhantomGame {
 	private int m_iPayoutPaidSoFar;
 	private int m_iLinesShown;
 	private SlotCounterLoop m_CounterLoop;
+	private CreditCounterLoopTypes m_eCounterLoopType;
 
 	// Bonus symbol effects are drawn at these points (reel, row)
 	private PhantomPoint[,] m_BonusSymbolCoords;
@@ -511,9 +512,7 @@ public class FiveReelSlotGame : PhantomGame {
 				reel.SetOKToStopSpinning(true);
 			}
 		}
-		if (m_CounterLoop != null) {
-			m_CounterLoop.Update();
-		}
+		UpdateCreditCounterLoop();
 	}
 
 	public override SlotTypes GetSlotType() {
@@ -1072,6 +1071,22 @@ public class FiveReelSlotGame : PhantomGame {
 			}
 			PlaySample(m_pSmallPaySample, strSmallPay);
 		}
+		m_eCounterLoopType = eType;
+		StartCreditCounterLoop();
+		if (eType == CreditCounterLoopTypes.SMALL_JACKPOT) {
+			PlaySlotSoundEffect(SoundTypes.SMALL_JACKPOT);
+		}
+		else if (eType == CreditCounterLoopTypes.LARGE_JACKPOT) {
+			PlaySlotSoundEffect(SoundTypes.LARGE_JACKPOT);
+		}
+	}
+
+	/// <summary>
+	/// The credit counter loop of the payout starts: the game's loop for the size of the win (a family with a loop
+	/// of its own plays that instead).
+	/// </summary>
+	protected virtual void StartCreditCounterLoop() {
+		CreditCounterLoopTypes eType = m_eCounterLoopType;
 		string strLoop = GetCounterLoopSFXFilename(eType);
 		string strStinger = GetStingerSFXFilename(eType);
 		if (eType == CreditCounterLoopTypes.NORMAL && m_iNumberOfNormalPayCounterLoops > 1) {
@@ -1088,11 +1103,23 @@ public class FiveReelSlotGame : PhantomGame {
 		if (m_CounterLoop != null && strLoop.Length > 0) {
 			m_CounterLoop.Start(strLoop, strStinger, GetCounterLoopBeatTime(eType));
 		}
-		if (eType == CreditCounterLoopTypes.SMALL_JACKPOT) {
-			PlaySlotSoundEffect(SoundTypes.SMALL_JACKPOT);
+	}
+
+	/// <summary>
+	/// The count is done: the loop plays on to its next beat, then its stinger.
+	/// </summary>
+	protected virtual void SetCreditCounterLoopToStop() {
+		if (m_CounterLoop != null) {
+			m_CounterLoop.Stop();
 		}
-		else if (eType == CreditCounterLoopTypes.LARGE_JACKPOT) {
-			PlaySlotSoundEffect(SoundTypes.LARGE_JACKPOT);
+	}
+
+	/// <summary>
+	/// Each frame: the stopping loop reaches its beat.
+	/// </summary>
+	protected virtual void UpdateCreditCounterLoop() {
+		if (m_CounterLoop != null) {
+			m_CounterLoop.Update();
 		}
 	}
 
@@ -1148,9 +1175,7 @@ public class FiveReelSlotGame : PhantomGame {
 		int iPaid = m_i64CreditsToPayout;
 		SetPaidAmount(iPaid);
 		m_bPayoutCounting = false;
-		if (m_CounterLoop != null) {
-			m_CounterLoop.Stop();
-		}
+		SetCreditCounterLoopToStop();
 		if (m_bPayingIntoFreeSpinTotal) {
 			for (int i = 0; i < currentWinningLines.Size(); ++i) {
 				m_FreeSpinsBonus.m_SavedBonusWinnings.PushBack(currentWinningLines[i].Clone());
@@ -1445,7 +1470,7 @@ public class FiveReelSlotGame : PhantomGame {
 
 	/// <summary>
 	/// The free spins triggered: the first time the game goes into free spins (free spin strips, music,
-	/// FREE_SPINS_STARTED); each trigger adds its spins.
+	/// FREE_SPINS_STARTED); each trigger brings the free spins up to its count (a game may have awarded them already).
 	/// </summary>
 	public virtual void TriggerFreeSpins() {
 		BonusInformation freeSpins = m_CurrentBonusStack.Last();
@@ -1460,7 +1485,7 @@ public class FiveReelSlotGame : PhantomGame {
 			}
 			SlotEventDispatcher.Broadcast(new SlotEventFreeSpinsStarted());
 		}
-		AdjustNumberOfFreeSpins(freeSpins.iFreeSpinCount, true);
+		AdjustNumberOfFreeSpins(Mathf.Max(0, freeSpins.iFreeSpinCount - m_iNumberOfFreeSpins), true);
 	}
 
 	/// <summary>

@@ -253,7 +253,7 @@ public class PhantomFiveReelConvertedSlotGame : PhantomFiveReelSlotGame
 	    this.m_CreditCounterLoop.iEnderBeatPoint = 0;
     }
 
-    protected virtual void UpdateCreditCounterLoop()
+    protected override void UpdateCreditCounterLoop()
     {
 	    switch (this.m_CreditCounterLoop.eState)
 	    {
@@ -301,7 +301,7 @@ public class PhantomFiveReelConvertedSlotGame : PhantomFiveReelSlotGame
     {
     }
 
-    protected virtual void StartCreditCounterLoop()
+    protected override void StartCreditCounterLoop()
     {
 	    this.m_pSampleCreditCounterLoop.Loop();
 	    this.m_CreditCounterLoop.eState = 1;
@@ -313,7 +313,7 @@ public class PhantomFiveReelConvertedSlotGame : PhantomFiveReelSlotGame
 	    return this.GetNumberOfSymbolsOnPayline(symbol, payline, false);
     }
 
-    protected virtual void SetCreditCounterLoopToStop()
+    protected override void SetCreditCounterLoopToStop()
     {
 	    this.m_CreditCounterLoop.eState = 2;
 	    this.m_CreditCounterLoop.iEnderBeatPoint = (int)((this.timeGetTime() - this.m_CreditCounterLoop.dwEnderTimer) / this.m_CreditCounterLoop.dBeatTime);
@@ -699,8 +699,8 @@ public class PhantomFiveReelConvertedSlotGame : PhantomFiveReelSlotGame
 		    bonusInformation2.bNeedsToShowPaylineInfo = true;
 		    bonusInformation2.fTimeToShowTriggered = this.TimeToShowSecondScreenBonusTriggered();
 		    bonusInformation2.fTimeToTransitionOutOf = 0f;
-		    bonusInformation2.eTaskType = BonusRoundTasks.FREE_SPINS;
-		    bonusInformation2.iUniqueID = 2;
+		    bonusInformation2.eTaskType = BonusRoundTasks.BONUS;
+		    bonusInformation2.iUniqueID = 0;
 		    bonusInformation2.line.payboxColor = SlotUtilityFunctions.GetBonusPayboxColor(this.m_eSlotType);
 		    bonusInformation2.line.AddWinningSymbol(this.GetBonusSymbol());
 		    bonusInformation2.line.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
@@ -761,8 +761,8 @@ public class PhantomFiveReelConvertedSlotGame : PhantomFiveReelSlotGame
 		    bonusInformation.bNeedsToShowPaylineInfo = true;
 		    bonusInformation.fTimeToShowTriggered = this.TimeToShowSecondScreenBonusTriggered();
 		    bonusInformation.fTimeToTransitionOutOf = 0f;
-		    bonusInformation.eTaskType = BonusRoundTasks.FREE_SPINS;
-		    bonusInformation.iUniqueID = 2;
+		    bonusInformation.eTaskType = BonusRoundTasks.BONUS;
+		    bonusInformation.iUniqueID = 0;
 		    bonusInformation.line.payboxColor = SlotUtilityFunctions.GetBonusPayboxColor(this.m_eSlotType);
 		    bonusInformation.line.AddWinningSymbol(this.GetBonusSymbol());
 		    bonusInformation.line.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
