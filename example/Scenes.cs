@@ -18,6 +18,7 @@ public static class Scenes
 		{ "Testing", BuildTesting },
 		{ "Hex", BuildHex },
 		{ GameData.gameSceneName, BuildGame },
+		{ "Converted", BuildConverted },
 	};
 
 	public static ICollection<string> Names { get { return builders.Keys; } }
@@ -120,6 +121,14 @@ public static class Scenes
 		GameObject go = Camera("Hex");
 		go.AddComponent<TestingGameController>();
 		SlotArt(go.AddComponent<ExampleHexGame>());
+	}
+
+	// the converted slot family's example game with the testing controller: cheats on, money when the game asks for it
+	static void BuildConverted()
+	{
+		GameObject go = Camera("Converted");
+		go.AddComponent<TestingGameController>();
+		SlotArt(go.AddComponent<ExampleConvertedGame>());
 	}
 
 	// the game scene: the mobile controller with Spirit Wolf, and the celebration sounds it finds by name
