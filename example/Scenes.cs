@@ -20,6 +20,7 @@ public static class Scenes
 		{ "Template5x3", () => BuildTemplate<SlotTemplate5x3Game>("Template5x3") },
 		{ "Template5x4", () => BuildTemplate<SlotTemplate5x4>("Template5x4") },
 		{ GameData.gameSceneName, BuildGame },
+		{ "Converted", BuildConverted },
 	};
 
 	public static ICollection<string> Names { get { return builders.Keys; } }
@@ -133,6 +134,14 @@ public static class Scenes
 		SlotArt(go.AddComponent<T>());
 		foreach (string sound in new[] { "SoundObjectNameHere", "BonusRoundMusic" })
 			new GameObject(sound).AddComponent<AudioSource>().clip = Sound(sound);
+	}
+
+	// the converted slot family's example game with the testing controller: cheats on, money when the game asks for it
+	static void BuildConverted()
+	{
+		GameObject go = Camera("Converted");
+		go.AddComponent<TestingGameController>();
+		SlotArt(go.AddComponent<ExampleConvertedGame>());
 	}
 
 	// the game scene: the mobile controller with Spirit Wolf, and the celebration sounds it finds by name
