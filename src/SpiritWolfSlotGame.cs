@@ -2040,7 +2040,7 @@ public override void RenderSymbolOverlayLayer()
 		}
 	}
 }
-protected int GetPaylineMultiplier(WinningLineInfo line)
+protected override int GetPaylineMultiplier(WinningLineInfo line)
 {
 	int		i;
 	int		ret = 1;

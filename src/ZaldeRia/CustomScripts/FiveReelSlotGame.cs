@@ -955,9 +955,10 @@ public class FiveReelSlotGame : PhantomGame {
 		if (iPay <= 0) {
 			return null;
 		}
-		int iCredits = iPay * m_iBetPerLine;
-		WinningLineInfo line = new WinningLineInfo(WinningLineTypes.INDIVIDUAL_SMART_PAYLINE, iPayline, iCount, iCredits, iSymbol,
-			"Line " + (iPayline + 1) + " Pays " + iCredits, SlotUtilityFunctions.GetPaylineColor(iPayline, m_eSlotType, m_iNumberOfPaylines));
+		WinningLineInfo line = new WinningLineInfo(WinningLineTypes.INDIVIDUAL_SMART_PAYLINE, iPayline, iCount, 0, iSymbol,
+			string.Empty, SlotUtilityFunctions.GetPaylineColor(iPayline, m_eSlotType, m_iNumberOfPaylines));
+		line.creditsWon = iPay * m_iBetPerLine * GetPaylineMultiplier(line);
+		line.text = "Line " + (iPayline + 1) + " Pays " + line.creditsWon;
 		for (int i = 0; i < iCount; ++i) {
 			line.AddSymbolOfInterest(i, shape.GetRowForReel(i));
 		}
@@ -965,6 +966,13 @@ public class FiveReelSlotGame : PhantomGame {
 			m_bNeedToPlayWinningWildSound = true;
 		}
 		return line;
+	}
+
+	/// <summary>
+	/// What the line's pay is multiplied by (a game whose symbols on the line multiply it says so).
+	/// </summary>
+	protected virtual int GetPaylineMultiplier(WinningLineInfo line) {
+		return 1;
 	}
 
 	// Scatter, bonus and free spin symbols pay no line and the wild stands in for none of them
