@@ -1390,6 +1390,10 @@ public class FiveReelSlotGame : PhantomGame {
 			currentWinningLines.PushBack(bonus.line);
 			m_iCurrentWinningLineIndex = 0;
 		}
+		if (bonus.eTaskType == BonusRoundTasks.FREE_SPINS) {
+			// the spins won count (and show) from the moment the trigger is shown
+			AdjustNumberOfFreeSpins(bonus.iFreeSpinCount, true);
+		}
 		PlayTriggeredFeatureSound(bonus.line.GetWinningSymbol());
 		SetGameState(bonus.eTaskType == BonusRoundTasks.FREE_SPINS ? GameStates.SHOWING_FREE_SPINS_TRIGGERED : GameStates.SHOWING_BONUS_TRIGGERED);
 	}
@@ -1452,8 +1456,8 @@ public class FiveReelSlotGame : PhantomGame {
 	}
 
 	/// <summary>
-	/// The free spins triggered: the first time the game goes into free spins (free spin strips, music,
-	/// FREE_SPINS_STARTED); each trigger adds its spins.
+	/// The free spins triggered (their spins were added as the trigger was shown): the first time the game goes
+	/// into free spins (free spin strips, music, FREE_SPINS_STARTED).
 	/// </summary>
 	public virtual void TriggerFreeSpins() {
 		BonusInformation freeSpins = m_CurrentBonusStack.Last();
@@ -1468,7 +1472,6 @@ public class FiveReelSlotGame : PhantomGame {
 			}
 			SlotEventDispatcher.Broadcast(new SlotEventFreeSpinsStarted());
 		}
-		AdjustNumberOfFreeSpins(freeSpins.iFreeSpinCount, true);
 	}
 
 	/// <summary>
@@ -1500,6 +1503,8 @@ public class FiveReelSlotGame : PhantomGame {
 		m_FreeSpinsBonus = null;
 		m_bDoingFreeSpins = false;
 		m_iNumberOfFreeSpins = 0;
+		// the win meter counts the total afresh (it still held the last free spin's win)
+		m_iWinAmount = 0;
 		PhantomArrayList<BonusInformation> leftOver = new PhantomArrayList<BonusInformation>();
 		if (freeSpins != null) {
 			m_CurrentBonusStack.Remove(freeSpins);
