@@ -44,7 +44,8 @@ namespace UnityEngine
 		Alpha6 = 54,
 		Alpha7 = 55,
 		Alpha8 = 56,
-		Alpha9 = 57
+		Alpha9 = 57,
+		O = 111
 	}
 
 	// Set by the host; mouse coordinates have their origin at the bottom left, as in Unity

@@ -384,7 +384,7 @@ public class FiveReelSlotGame : PhantomGame {
 
 	/// <summary>
 	/// Takes the player's input for this frame: the paychart buttons, the bonus round's input and, with cheats
-	/// enabled, the digit keys. Without it this frame the case buttons are disabled.
+	/// enabled, the digit keys and the odds key. Without it this frame the case buttons are disabled.
 	/// </summary>
 	public override void HandleInput() {
 		m_iInputFrame = Time.frameCount;
@@ -415,6 +415,10 @@ public class FiveReelSlotGame : PhantomGame {
 				if (Input.GetKeyDown((KeyCode)((int)KeyCode.Alpha0 + i))) {
 					ArmCheat(i);
 				}
+			}
+			// O switches the payback odds and with them the reel strips (a game may put a symbol on one odds' strips only)
+			if (Input.GetKeyDown(KeyCode.O)) {
+				SetDreamworld(!bDreamWorld);
 			}
 		}
 	}
