@@ -45,7 +45,8 @@ namespace UnityEngine
 		Alpha7 = 55,
 		Alpha8 = 56,
 		Alpha9 = 57,
-		B = 98
+		B = 98,
+		O = 111
 	}
 
 	// Set by the host; mouse coordinates have their origin at the bottom left, as in Unity

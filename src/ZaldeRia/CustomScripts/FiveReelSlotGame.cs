@@ -385,7 +385,7 @@ public class FiveReelSlotGame : PhantomGame {
 
 	/// <summary>
 	/// Takes the player's input for this frame: the paychart buttons, the bonus round's input and, with cheats
-	/// enabled, the digit keys. Without it this frame the case buttons are disabled.
+	/// enabled, the digit keys and the odds key. Without it this frame the case buttons are disabled.
 	/// </summary>
 	public override void HandleInput() {
 		m_iInputFrame = Time.frameCount;
@@ -420,6 +420,10 @@ public class FiveReelSlotGame : PhantomGame {
 			// B for a bonus symbol past the digits (the templates' is 10)
 			if (Input.GetKeyDown(KeyCode.B) && GetBonusSymbol() >= 0) {
 				ArmCheat(GetBonusSymbol());
+			}
+			// O switches the payback odds and with them the reel strips (a game may put a symbol on one odds' strips only)
+			if (Input.GetKeyDown(KeyCode.O)) {
+				SetDreamworld(!bDreamWorld);
 			}
 		}
 	}
@@ -958,9 +962,10 @@ public class FiveReelSlotGame : PhantomGame {
 		if (iPay <= 0) {
 			return null;
 		}
-		int iCredits = iPay * m_iBetPerLine;
-		WinningLineInfo line = new WinningLineInfo(WinningLineTypes.INDIVIDUAL_SMART_PAYLINE, iPayline, iCount, iCredits, iSymbol,
-			"Line " + (iPayline + 1) + " Pays " + iCredits, SlotUtilityFunctions.GetPaylineColor(iPayline, m_eSlotType, m_iNumberOfPaylines));
+		WinningLineInfo line = new WinningLineInfo(WinningLineTypes.INDIVIDUAL_SMART_PAYLINE, iPayline, iCount, 0, iSymbol,
+			string.Empty, SlotUtilityFunctions.GetPaylineColor(iPayline, m_eSlotType, m_iNumberOfPaylines));
+		line.creditsWon = iPay * m_iBetPerLine * GetPaylineMultiplier(line);
+		line.text = "Line " + (iPayline + 1) + " Pays " + line.creditsWon;
 		for (int i = 0; i < iCount; ++i) {
 			line.AddSymbolOfInterest(i, shape.GetRowForReel(i));
 		}
@@ -968,6 +973,13 @@ public class FiveReelSlotGame : PhantomGame {
 			m_bNeedToPlayWinningWildSound = true;
 		}
 		return line;
+	}
+
+	/// <summary>
+	/// What the line's pay is multiplied by (a game whose symbols on the line multiply it says so).
+	/// </summary>
+	protected virtual int GetPaylineMultiplier(WinningLineInfo line) {
+		return 1;
 	}
 
 	// Scatter, bonus and free spin symbols pay no line and the wild stands in for none of them
@@ -1411,6 +1423,10 @@ public class FiveReelSlotGame : PhantomGame {
 			currentWinningLines.PushBack(bonus.line);
 			m_iCurrentWinningLineIndex = 0;
 		}
+		if (bonus.eTaskType == BonusRoundTasks.FREE_SPINS) {
+			// the spins won count (and show) from the moment the trigger is shown
+			AdjustNumberOfFreeSpins(Mathf.Max(0, bonus.iFreeSpinCount - m_iNumberOfFreeSpins), true);
+		}
 		PlayTriggeredFeatureSound(bonus.line.GetWinningSymbol());
 		SetGameState(bonus.eTaskType == BonusRoundTasks.FREE_SPINS ? GameStates.SHOWING_FREE_SPINS_TRIGGERED : GameStates.SHOWING_BONUS_TRIGGERED);
 	}
@@ -1473,8 +1489,8 @@ public class FiveReelSlotGame : PhantomGame {
 	}
 
 	/// <summary>
-	/// The free spins triggered: the first time the game goes into free spins (free spin strips, music,
-	/// FREE_SPINS_STARTED); each trigger brings the free spins up to its count (a game may have awarded them already).
+	/// The free spins triggered (their spins were brought up to its count as the trigger was shown; a game may have awarded them already): the first time the game goes
+	/// into free spins (free spin strips, music, FREE_SPINS_STARTED).
 	/// </summary>
 	public virtual void TriggerFreeSpins() {
 		BonusInformation freeSpins = m_CurrentBonusStack.Last();
@@ -1489,7 +1505,6 @@ public class FiveReelSlotGame : PhantomGame {
 			}
 			SlotEventDispatcher.Broadcast(new SlotEventFreeSpinsStarted());
 		}
-		AdjustNumberOfFreeSpins(Mathf.Max(0, freeSpins.iFreeSpinCount - m_iNumberOfFreeSpins), true);
 	}
 
 	/// <summary>
@@ -1521,6 +1536,8 @@ public class FiveReelSlotGame : PhantomGame {
 		m_FreeSpinsBonus = null;
 		m_bDoingFreeSpins = false;
 		m_iNumberOfFreeSpins = 0;
+		// the win meter counts the total afresh (it still held the last free spin's win)
+		m_iWinAmount = 0;
 		PhantomArrayList<BonusInformation> leftOver = new PhantomArrayList<BonusInformation>();
 		if (freeSpins != null) {
 			m_CurrentBonusStack.Remove(freeSpins);
