@@ -122,6 +122,10 @@ public class SpiritWolfTests
 
 		// the first free spin: reel 2 runs on reel 1's strip and stops where it stops
 		int first = WaitFor("[event] SPIN_STARTED linesPlayed=20 creditsPerLine=5 bFreeSpin=True", start);
+		// before that the triggering spin was paid and collapsed as the paid spin it is
+		List<string> trigger = output.GetRange(start, WaitFor("[event] FREE_SPINS_STARTED", start) - start);
+		Assert.Contains(trigger, line => line.StartsWith("[event] PAYOUT") && line.EndsWith("bDoingFreeSpins=False bPaidForSpin=True"));
+		Assert.Contains(trigger, line => line.StartsWith("[event] BONUS_ENDED") && line.EndsWith("bonusID=1"));
 		Assert.Equal(14, (int)Field("m_iNumberOfFreeSpins"));
 		int credits = (int)Field("m_iCredits");
 		PlayerLoop.Key(KeyCode.Alpha9);	// the next free spin lands spirit masks on reels 4 and 5

@@ -109,8 +109,9 @@ public class FiveReelSlotGame : PhantomGame {
 
 	// The main task queue (bonuses that keep their own queue hold it while they run)
 	private PhantomArrayList<BonusInformation> m_TaskQueue = new PhantomArrayList<BonusInformation>();
-	// The free spins in progress (on the bonus stack while they spin)
+	// The free spins in progress (on the bonus stack while they spin), and those won by a spin still being paid
 	private BonusInformation m_FreeSpinsBonus;
+	private BonusInformation m_PendingFreeSpins;
 	private BonusInformation m_SpinPayoutTask;
 	private BonusInformation m_FreeSpinTotalTask;
 	private BonusInformation m_CurrentPayoutTask;
@@ -250,6 +251,7 @@ public class FiveReelSlotGame : PhantomGame {
 		m_TaskQueue.Clear();
 		m_CurrentBonusStack.Clear();
 		m_FreeSpinsBonus = null;
+		m_PendingFreeSpins = null;
 		m_SpinPayoutTask = null;
 		m_FreeSpinTotalTask = null;
 		m_CurrentPayoutTask = null;
@@ -457,7 +459,13 @@ public class FiveReelSlotGame : PhantomGame {
 			break;
 		case GameStates.SHOWING_FREE_SPINS_TRIGGERED:
 			if (m_CurrentBonusStack.Size() > 0 && GetLastStateUpdateTimeMS() > m_CurrentBonusStack.Last().fTimeToShowTriggered) {
-				TriggerFreeSpins();
+				// free spins won outside free spins begin once the triggering spin is paid
+				if (m_bDoingFreeSpins) {
+					TriggerFreeSpins();
+				}
+				else {
+					m_PendingFreeSpins = m_CurrentBonusStack.Last();
+				}
 				m_CurrentBonusStack.PopBack();
 				ClearWinningLines();
 				SetAllSymbolsState(SymbolStates.IDLE);
@@ -1398,11 +1406,13 @@ public class FiveReelSlotGame : PhantomGame {
 			}
 			return;
 		}
+		if (m_PendingFreeSpins != null) {
+			// the triggering spin is done: the free spins begin
+			m_CurrentBonusStack.PushBack(m_PendingFreeSpins);
+			m_PendingFreeSpins = null;
+			TriggerFreeSpins();
+		}
 		if (m_FreeSpinsBonus != null) {
-			if (!m_CurrentBonusStack.Contains(m_FreeSpinsBonus)) {
-				// the triggering spin is done: the free spins begin
-				m_CurrentBonusStack.PushBack(m_FreeSpinsBonus);
-			}
 			if (m_iNumberOfFreeSpins > 0) {
 				StartSpin();
 			}
