@@ -42,4 +42,13 @@ public class GameController : MonoBehaviour {
 	public virtual void OnApplicationPause(bool pause) {
 		bPaused = pause;
 	}
+	
+	/// <summary>
+	/// Runs the routine (a sync with the server) to its end, then loads the level: the coroutines of this object
+	/// end with its scene, so a level loaded at once would cut the routine off.
+	/// </summary>
+	protected IEnumerator LoadLevelAfter(IEnumerator routine, string levelName) {
+		yield return StartCoroutine(routine);
+		Application.LoadLevel(levelName);
+	}
 }

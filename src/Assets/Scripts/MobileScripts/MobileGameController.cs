@@ -155,8 +155,7 @@ public class MobileGameController : GameController
 
   public void onCashout(SlotEvent e)
   {
-    StartCoroutine(PersistentData.trySyncBankroll());
-    Application.LoadLevel("Carousel");
+    StartCoroutine(LoadLevelAfter(PersistentData.trySyncBankroll(), "Carousel"));
   }
 
   public VetoVote onVetoCashout(SlotEvent e)
@@ -224,7 +223,7 @@ public class MobileGameController : GameController
   public virtual void onReadyForNewSpin(SlotEvent e) 
   {
     SlotEventReadyForNewSpin ready = (SlotEventReadyForNewSpin)e;
-    if (!PlayerPrefs.HasKey("owned") || PlayerPrefs.GetInt("owned") != 1) {
+    if (!inTournament && (!PlayerPrefs.HasKey("owned") || PlayerPrefs.GetInt("owned") != 1)) {
       spinsUntilNextAd--;
       if (spinsUntilNextAd < 0) {
         if (Device.adIsReady()) {
@@ -271,7 +270,7 @@ public class MobileGameController : GameController
 
     if (inTournament && !spinStarted.bFreeSpin)
       tournamentSpinsRemaining--;
-    else
+    else if (!spinStarted.bFreeSpin)
       PersistentData.subtractBankroll(betAmount);
   }
 
