@@ -1,6 +1,6 @@
 // The example host: builds the named scene, runs the stand-in engine's player loop and feeds it the commands
 // read from standard input (click X Y, key NAME, type TEXT, wait SECONDS, screen, load LEVEL, send OBJECT METHOD DATA,
-// quit).
+// pause, resume, quit).
 using System;
 using System.Reflection;
 using UnityEngine;
@@ -63,6 +63,13 @@ public static class Program
 			case "send":
 				string[] message = rest.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
 				Send(message[0], message[1], message.Length > 2 ? message[2] : string.Empty);
+				break;
+			// the app going to the background and back (OnApplicationPause)
+			case "pause":
+				PlayerLoop.Pause(true);
+				break;
+			case "resume":
+				PlayerLoop.Pause(false);
 				break;
 			case "quit":
 				PlayerLoop.Quit();

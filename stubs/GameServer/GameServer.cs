@@ -60,6 +60,9 @@ namespace GameServerStandIn {
 		public readonly List<Score> Scores = new List<Score>();	// one per user and tournament: the best submitted
 		public int Port { get; private set; }
 
+		// Told each request and its answer (the console of the stand-in's own program; nothing in tests)
+		public Action<string> Log;
+
 		private static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 		private readonly Dictionary<string, KeyValuePair<long, string>> challenges = new Dictionary<string, KeyValuePair<long, string>>();
 		private ulong nextUserId = 1001;
@@ -132,6 +135,8 @@ namespace GameServerStandIn {
 					ctx.Response.StatusCode = 500;
 					body = Refused();
 				}
+				if (Log != null)
+					Log(ctx.Request.Url.PathAndQuery + " -> " + (body.Length > 120 ? body.Substring(0, 120) + "..." : body));
 				byte[] bytes = Encoding.UTF8.GetBytes(body);
 				ctx.Response.ContentType = type + "; charset=utf-8";
 				ctx.Response.ContentLength64 = bytes.Length;

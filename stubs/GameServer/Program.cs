@@ -1,5 +1,5 @@
 // Stand-in for the game's web server (a plain in-memory replacement, not the real server):
-// starts it on 127.0.0.1 and runs until killed. --port N (or SPIRITWOLF_SERVER_PORT), --bankroll CENTS (new users' bankroll).
+// starts it on 127.0.0.1, prints each request and its answer, and runs until killed. --port N (or SPIRITWOLF_SERVER_PORT), --bankroll CENTS (new users' bankroll).
 using System;
 using System.Threading;
 
@@ -22,6 +22,7 @@ namespace GameServerStandIn {
 
 			GameServer server = new GameServer();
 			server.StartingBankroll = bankroll;
+			server.Log = Console.WriteLine;
 			server.Start(port);
 			Console.WriteLine("Game server stand-in listening on http://127.0.0.1:" + server.Port + "/");
 			Thread.Sleep(Timeout.Infinite);
