@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using GameServerStandIn;
 using UnityEngine;
 using Xunit;
@@ -22,27 +21,9 @@ public class ControllerTests : WithServer
 	static void CashOut() { PlayerLoop.Click(128, 673); }
 	static void BetPerLine() { PlayerLoop.Click(531, 673); }
 
-	static int Field(FiveReelSlotGame game, string name)
-	{
-		return (int)typeof(FiveReelSlotGame).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(game);
-	}
-
 	static int Credits(string scene)
 	{
-		return Field(GameObject.Find(scene).GetComponent<FiveReelSlotGame>(), "m_iCredits");
-	}
-
-	// runs frames until a line starting with the text is printed after line 'from'; its index
-	int WaitFor(string text, int from)
-	{
-		for (int frames = 0; frames < 5 * 3600; frames++)
-		{
-			int i = output.FindIndex(from, line => line.StartsWith(text));
-			if (i >= 0)
-				return i;
-			PlayerLoop.Frame();
-		}
-		throw new TimeoutException(text);
+		return (int)SlotScene.Field(GameObject.Find(scene).GetComponent<FiveReelSlotGame>(), "m_iCredits");
 	}
 
 	// a spin from the spin button to the game's next READY_FOR_NEW_SPIN; the index of that line
@@ -50,12 +31,7 @@ public class ControllerTests : WithServer
 	{
 		int start = output.Count;
 		Spin();
-		return WaitFor("[event] READY_FOR_NEW_SPIN", start);
-	}
-
-	static int Value(string line, string field)
-	{
-		return int.Parse(line.Split(' ').First(word => word.StartsWith(field + "=")).Substring(field.Length + 1));
+		return SlotScene.WaitFor(output, "[event] READY_FOR_NEW_SPIN", start);
 	}
 
 	User PlayGame(long bankroll)
@@ -77,15 +53,15 @@ public class ControllerTests : WithServer
 			FiveReelSlotGame.enableCheat = true;
 			PlayerLoop.Key(KeyCode.Alpha0);
 			SpinToEnd();
-			int paid = output.Where(line => line.StartsWith("[event] PAYOUT")).Sum(line => Value(line, "creditsPaid"));
+			int paid = output.Where(line => line.StartsWith("[event] PAYOUT")).Sum(line => SlotScene.Value(line, "creditsPaid"));
 			Assert.True(paid > 0);
 			Assert.Equal(10000 - 100 + paid, PersistentData.getBankroll());
 			PlayerLoop.Key(KeyCode.Alpha1);
 			int start = output.Count;
 			Spin();
-			string ready = output[WaitFor("[event] READY_FOR_NEW_SPIN", WaitFor("[event] FREE_SPINS_ENDED", start))];
+			string ready = output[SlotScene.WaitFor(output, "[event] READY_FOR_NEW_SPIN", SlotScene.WaitFor(output, "[event] FREE_SPINS_ENDED", start))];
 			Assert.Contains(output.Skip(start), line => line.EndsWith("bFreeSpin=True"));
-			Assert.Equal(Value(ready, "creditsIn"), PersistentData.getBankroll());
+			Assert.Equal(SlotScene.Value(ready, "creditsIn"), PersistentData.getBankroll());
 		}
 		finally
 		{
@@ -111,9 +87,9 @@ public class ControllerTests : WithServer
 		int ready;
 		do
 			ready = SpinToEnd();
-		while (Value(output[ready], "creditsIn") >= 20);
+		while (SlotScene.Value(output[ready], "creditsIn") >= 20);
 		Assert.Equal("[event] INSERT_MONEY credits=5000 denom=0 bDreamWorld=False bIsDelta=True", output[ready + 1]);
-		Assert.Equal(Value(output[ready], "creditsIn") + 5000, Credits(Game));
+		Assert.Equal(SlotScene.Value(output[ready], "creditsIn") + 5000, Credits(Game));
 		Assert.Equal(Credits(Game), PersistentData.getBankroll());
 
 		CashOut();
@@ -179,7 +155,7 @@ public class ControllerTests : WithServer
 			FiveReelSlotGame.enableCheat = true;
 			PlayerLoop.Key(KeyCode.Alpha1);
 			Spin();
-			WaitFor("[event] READY_FOR_NEW_SPIN", WaitFor("[event] FREE_SPINS_ENDED", 0));
+			SlotScene.WaitFor(output, "[event] READY_FOR_NEW_SPIN", SlotScene.WaitFor(output, "[event] FREE_SPINS_ENDED", 0));
 		}
 		finally
 		{
@@ -191,7 +167,7 @@ public class ControllerTests : WithServer
 		for (int i = 0; i < 19; i++)
 			ready = SpinToEnd();
 		PlayerLoop.Frame();
-		int score = Value(output[ready], "creditsIn");
+		int score = SlotScene.Value(output[ready], "creditsIn");
 		Assert.True(score > 0);
 		Assert.True(Shown("Spins Remaining 0") && Shown(score.ToString()));
 		Assert.Equal(500, PersistentData.getBankroll());
@@ -225,11 +201,11 @@ public class ControllerTests : WithServer
 
 		Scenes.Start("Testing");	// the same PlayerPrefs
 		FiveReelSlotGame game = GameObject.Find("Testing").GetComponent<FiveReelSlotGame>();
-		Assert.Equal(2, Field(game, "m_iPaylinesBetCount"));
+		Assert.Equal(2, (int)SlotScene.Field(game, "m_iPaylinesBetCount"));
 		Spin();	// asks for money: 5000 credits
-		Assert.Equal(5000, Field(game, "m_iCredits"));
+		Assert.Equal(5000, (int)SlotScene.Field(game, "m_iCredits"));
 		PlayerLoop.Quit();
 		Assert.Equal("[event] DO_CASHOUT", output.Last());
-		Assert.Equal(0, Field(game, "m_iCredits"));
+		Assert.Equal(0, (int)SlotScene.Field(game, "m_iCredits"));
 	}
 }

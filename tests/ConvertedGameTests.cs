@@ -80,34 +80,9 @@ public class ConvertedGameTests : PhantomFiveReelConvertedSlotGame
 		return GameObject.Find("Probe").GetComponent<Probe>();
 	}
 
-	static void Spin()
-	{
-		PhantomRect r, mo, oc;
-		SlotUtilityFunctions.GetSpinButtonRects(out r, out mo, out oc, SlotTypes.UNITY_5X3);
-		PlayerLoop.Click((r.x + r.w / 2) * Screen.width, (r.y + r.h / 2) * Screen.height);
-	}
-
-	// runs frames until a line starting with the text is printed after line 'from' (at most five minutes)
-	int WaitFor(string text, int from)
-	{
-		for (int frames = 0; frames < 5 * 3600; frames++)
-		{
-			int i = output.FindIndex(from, line => line.StartsWith(text));
-			if (i >= 0)
-				return i;
-			PlayerLoop.Frame();
-		}
-		throw new TimeoutException(text);
-	}
-
 	List<string> Events(int from, string prefix)
 	{
 		return output.Skip(from).Where(line => line.StartsWith("[event] " + prefix)).ToList();
-	}
-
-	static int Value(string line, string field)
-	{
-		return int.Parse(line.Split(' ').First(word => word.StartsWith(field + "=")).Substring(field.Length + 1));
 	}
 
 	[Fact]
@@ -138,17 +113,17 @@ public class ConvertedGameTests : PhantomFiveReelConvertedSlotGame
 	public void EachBonusKindRunsItsRoundInTurnAndHandsBackToTheGame()
 	{
 		Probe game = StartProbe();
-		Spin();
+		SlotScene.Spin(SlotTypes.UNITY_5X3);
 		game.bOnReels = game.bSecondScreen = game.bPostPayout = true;
 		int start = output.Count;
-		Spin();
-		WaitFor("[event] READY_FOR_NEW_SPIN", start);
+		SlotScene.Spin(SlotTypes.UNITY_5X3);
+		SlotScene.WaitFor(output, "[event] READY_FOR_NEW_SPIN", start);
 
 		// the on-reels round hands on to the second screen before the pay; the check after the pay finds the
 		// post-payout round
 		Assert.Equal(new[] { "init on reels", "update on reels", "init second screen", "update second screen", "init post payout", "update post payout" }, game.rounds);
 		Assert.Equal(new[] { CONVERTED_BONUS_TYPE_ONREELS, CONVERTED_BONUS_TYPE_SECONDSCREEN, CONVERTED_BONUS_TYPE_CHECKPOSTPAY, CONVERTED_BONUS_TYPE_POSTPAYOUT },
-			Events(start, "BONUS_ENDED").Select(line => Value(line, "bonusID")));
+			Events(start, "BONUS_ENDED").Select(line => SlotScene.Value(line, "bonusID")));
 		int spinEnded = output.FindIndex(start, line => line == "[event] SPIN_ENDED");
 		Assert.InRange(spinEnded, output.FindIndex(start, line => line.EndsWith("bonusID=0")), output.FindIndex(start, line => line.EndsWith("bonusID=4")));
 		Assert.Equal(GameStates.PLACING_BETS, game.State);
@@ -158,12 +133,12 @@ public class ConvertedGameTests : PhantomFiveReelConvertedSlotGame
 	public void ASpinIsPaidWithTheFamilysCounterLoopAndItsCheckHandsBack()
 	{
 		Probe game = StartProbe();
-		Spin();
+		SlotScene.Spin(SlotTypes.UNITY_5X3);
 		Assert.Equal(5000, game.Credits);
 		PlayerLoop.Key(KeyCode.Alpha4);
 		int start = output.Count;
-		Spin();
-		WaitFor("[event] LINE_PAY", start);
+		SlotScene.Spin(SlotTypes.UNITY_5X3);
+		SlotScene.WaitFor(output, "[event] LINE_PAY", start);
 		PlayerLoop.Frame();
 
 		// while the pay counts, the family's loop plays; its winning lines vector reads the game's lines
@@ -175,16 +150,16 @@ public class ConvertedGameTests : PhantomFiveReelConvertedSlotGame
 		Assert.Contains(game.WinningLines, line => line.paylineIndex == 0 && line.GetWinningSymbol() == ACE && line.winningSymbolCount == 5 && line.creditsWon == 200);
 		int won = game.WinningLines.Sum(line => line.creditsWon);
 
-		int ready = WaitFor("[event] READY_FOR_NEW_SPIN", start);
+		int ready = SlotScene.WaitFor(output, "[event] READY_FOR_NEW_SPIN", start);
 		// the loop plays on to its next beat, then fades out
 		PlayerLoop.Wait(0.5f);
 		Assert.Equal(VIDEO_SLOT_CREDIT_COUNTER_IDLE, game.CounterLoopState);
 		Assert.False(loop.isPlaying);
-		Assert.Equal(won, Value(Events(start, "PAYOUT").Single(), "creditsPaid"));
+		Assert.Equal(won, SlotScene.Value(Events(start, "PAYOUT").Single(), "creditsPaid"));
 		Assert.Equal(5000 - 25 + won, game.Credits);
 		Assert.Equal(new[] { "[event] SPIN_ENDED", "[event] BONUS_STARTED bHideHUDItems=True" }, output.Skip(start).SkipWhile(line => line != "[event] SPIN_ENDED").Take(2));
 		Assert.EndsWith("bonusID=" + CONVERTED_BONUS_TYPE_CHECKPOSTPAY, Events(start, "BONUS_ENDED").Single());
-		Assert.Equal(game.Credits, Value(output[ready], "creditsIn"));
+		Assert.Equal(game.Credits, SlotScene.Value(output[ready], "creditsIn"));
 	}
 
 	[Fact]
@@ -193,21 +168,21 @@ public class ConvertedGameTests : PhantomFiveReelConvertedSlotGame
 		UnityEngine.Random.seed = 5;
 		output = EngineTests.StartScene("Converted");
 		PlayerLoop.Wait(0.1f);
-		Spin();
+		SlotScene.Spin(SlotTypes.UNITY_5X3);
 		PlayerLoop.Key(KeyCode.Alpha7);
-		Spin();
-		int started = WaitFor("[event] FREE_SPINS_STARTED", 0);
-		int ended = WaitFor("[event] FREE_SPINS_ENDED", started);
-		int ready = WaitFor("[event] READY_FOR_NEW_SPIN", ended);
+		SlotScene.Spin(SlotTypes.UNITY_5X3);
+		int started = SlotScene.WaitFor(output, "[event] FREE_SPINS_STARTED", 0);
+		int ended = SlotScene.WaitFor(output, "[event] FREE_SPINS_ENDED", started);
+		int ready = SlotScene.WaitFor(output, "[event] READY_FOR_NEW_SPIN", ended);
 
 		Assert.Equal(ExampleConvertedGame.EXAMPLE_FREE_SPINS_AWARDED, output.Skip(started).Take(ended - started).Count(line => line.EndsWith("bFreeSpin=True")));
 		// each free spin is checked after its pay too
 		Assert.Equal(ExampleConvertedGame.EXAMPLE_FREE_SPINS_AWARDED + 1, Events(0, "BONUS_ENDED").Count(line => line.EndsWith("bonusID=4")));
-		int total = Value(output[ended], "creditsPaid");
+		int total = SlotScene.Value(output[ended], "creditsPaid");
 		List<string> payouts = Events(0, "PAYOUT");
-		Assert.Equal(total, Value(payouts.Last(), "creditsPaid"));
+		Assert.Equal(total, SlotScene.Value(payouts.Last(), "creditsPaid"));
 		Assert.True(total > 0);
-		Assert.Equal(5000 - 25 + payouts.Sum(line => Value(line, "creditsPaid")), Value(output[ready], "creditsIn"));
+		Assert.Equal(5000 - 25 + payouts.Sum(line => SlotScene.Value(line, "creditsPaid")), SlotScene.Value(output[ready], "creditsIn"));
 	}
 
 	[Fact]

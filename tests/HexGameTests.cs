@@ -1,7 +1,5 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -21,32 +19,11 @@ public class HexGameTests
 		PlayerLoop.Wait(0.1f);
 	}
 
-	object Field(string name, object value = null)
-	{
-		for (Type t = game.GetType(); t != null; t = t.BaseType)
-		{
-			FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-			if (f == null)
-				continue;
-			if (value != null)
-				f.SetValue(game, value);
-			return f.GetValue(game);
-		}
-		throw new ArgumentException(name);
-	}
-
-	static void PressSpin()
-	{
-		PhantomRect r, mo, oc;
-		SlotUtilityFunctions.GetSpinButtonRects(out r, out mo, out oc, SlotTypes.PHANTOM_HEX);
-		PlayerLoop.Click((r.x + r.w / 2) * Screen.width, (r.y + r.h / 2) * Screen.height);
-	}
-
 	[Fact]
 	public void SymbolsAreCountedOnTheVisibleCellsOfEachHexReel()
 	{
 		StartHex();
-		SlotReel[] reels = (SlotReel[])Field("slotReels");
+		SlotReel[] reels = (SlotReel[])SlotScene.Field(game, "slotReels");
 		foreach (SlotReel reel in reels)
 		{
 			for (int row = 0; row < 6; row++)
@@ -60,19 +37,18 @@ public class HexGameTests
 	public void SetStopsWinTheFirstHexPaylineWhichIsShownDimmedBoxedAndPaid()
 	{
 		StartHex();
-		PressSpin();
+		SlotScene.Spin(SlotTypes.PHANTOM_HEX);
 		Assert.Contains("[event] INSERT_MONEY credits=5000 denom=0 bDreamWorld=True bIsDelta=True", output);
 
 		// rubies on rows 2, 2, 1, 2, 2: the first hex payline
-		Field("iCheatSymbols", new[] { 8, 4, 6, 7, 8 });
-		Field("bShouldNextSpinBeCheat", true);
+		SlotScene.Field(game, "iCheatSymbols", new[] { 8, 4, 6, 7, 8 });
+		SlotScene.Field(game, "bShouldNextSpinBeCheat", true);
 		int start = output.Count;
-		PressSpin();
-		while (!output.Skip(start).Any(line => line.StartsWith("[event] PAYOUT")))
-			PlayerLoop.Frame();
+		SlotScene.Spin(SlotTypes.PHANTOM_HEX);
+		SlotScene.WaitFor(output, "[event] PAYOUT", start);
 		PlayerLoop.Frame();
 
-		WinningLineInfo first = ((PhantomArrayList<WinningLineInfo>)Field("currentWinningLines"))[0];
+		WinningLineInfo first = ((PhantomArrayList<WinningLineInfo>)SlotScene.Field(game, "currentWinningLines"))[0];
 		Assert.Equal(new[] { 0, 5, RUBY, 250 }, new[] { first.paylineIndex, first.winningSymbolCount, first.GetWinningSymbol(), first.creditsWon });
 		List<DrawRecord> draws = PlayerLoop.LastFrameDraws;
 		Assert.Contains(ScreenText.Lines(draws), line => line.StartsWith("text \"Line 1 Pays 250\""));
@@ -90,10 +66,9 @@ public class HexGameTests
 		// the first skittle lights up, the other 35 stay faint
 		Assert.Equal(35, draws.Count(d => d.texture == "skittleTilemap" && d.color.a < 0.5f));
 
-		while (!output.Skip(start).Any(line => line.StartsWith("[event] READY_FOR_NEW_SPIN")))
-			PlayerLoop.Frame();
+		SlotScene.WaitFor(output, "[event] READY_FOR_NEW_SPIN", start);
 		int paid = output.Skip(start).Where(line => line.StartsWith("[event] PAYOUT")).Sum(line => int.Parse(line.Split("creditsPaid=")[1].Split(' ')[0]));
 		Assert.True(paid >= 250);
-		Assert.Equal(5000 - 36 + paid, (int)Field("m_iCredits"));
+		Assert.Equal(5000 - 36 + paid, (int)SlotScene.Field(game, "m_iCredits"));
 	}
 }

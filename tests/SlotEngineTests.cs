@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -8,8 +7,6 @@ using Xunit;
 // The slot engine (FiveReelSlotGame, GameController) with Spirit Wolf in the example's testing and game scenes.
 public class SlotEngineTests
 {
-	delegate void ButtonRects(out PhantomRect rect, out PhantomRect mouseOver, out PhantomRect onClick, SlotTypes type);
-
 	const int BEAR = SpiritWolfSlotGame.SPIRIT_WOLF_SYMBOL_BEAR, ELK = SpiritWolfSlotGame.SPIRIT_WOLF_SYMBOL_ELK,
 		FOX = SpiritWolfSlotGame.SPIRIT_WOLF_SYMBOL_FOX, MASK = SpiritWolfSlotGame.SPIRIT_WOLF_SYMBOL_SPIRIT_MASK,
 		WILD = SpiritWolfSlotGame.SPIRIT_WOLF_SYMBOL_WILD, SCATTER = SpiritWolfSlotGame.SPIRIT_WOLF_SYMBOL_SCATTER;
@@ -25,50 +22,11 @@ public class SlotEngineTests
 		PlayerLoop.Wait(0.1f);
 	}
 
-	object Field(string name, object value = null)
-	{
-		for (Type t = game.GetType(); t != null; t = t.BaseType)
-		{
-			FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-			if (f == null)
-				continue;
-			if (value != null)
-				f.SetValue(game, value);
-			return f.GetValue(game);
-		}
-		throw new ArgumentException(name);
-	}
-
-	int Credits { get { return (int)Field("m_iCredits"); } }
+	int Credits { get { return (int)SlotScene.Field(game, "m_iCredits"); } }
 
 	void Call(string method)
 	{
 		typeof(FiveReelSlotGame).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(game, null);
-	}
-
-	static void Press(ButtonRects button)
-	{
-		PhantomRect r, mo, oc;
-		button(out r, out mo, out oc, SlotTypes.UNITY_5X3);
-		PlayerLoop.Click((r.x + r.w / 2) * Screen.width, (r.y + r.h / 2) * Screen.height);
-	}
-
-	static void Click(PhantomRect r)
-	{
-		PlayerLoop.Click((r.x + r.w / 2) * Screen.width, (r.y + r.h / 2) * Screen.height);
-	}
-
-	// runs frames until a line starting with the text is printed after line 'from' (at most five minutes)
-	int WaitFor(string text, int from)
-	{
-		for (int frames = 0; frames < 5 * 3600; frames++)
-		{
-			int i = output.FindIndex(from, line => line.StartsWith(text));
-			if (i >= 0)
-				return i;
-			PlayerLoop.Frame();
-		}
-		throw new TimeoutException(text);
 	}
 
 	List<string> Events(int from)
@@ -76,15 +34,10 @@ public class SlotEngineTests
 		return output.Skip(from).Where(line => line.StartsWith("[event]")).Select(line => line.Split(' ')[1]).ToList();
 	}
 
-	static int Value(string line, string field)
-	{
-		return int.Parse(line.Split(' ').First(word => word.StartsWith(field + "=")).Substring(field.Length + 1));
-	}
-
 	// the symbols on show: rows 1..3 (top to bottom), reels left to right
 	void SetWindow(int[,] rows)
 	{
-		SlotReel[] reels = (SlotReel[])Field("slotReels");
+		SlotReel[] reels = (SlotReel[])SlotScene.Field(game, "slotReels");
 		for (int reel = 0; reel < 5; reel++)
 			for (int row = 1; row <= 3; row++)
 				reels[reel].SetSymbolType(row, rows[row - 1, reel]);
@@ -94,7 +47,7 @@ public class SlotEngineTests
 	public void TestingSceneAsksForMoneyThenASpinPaysItsLineWinsIntoTheCreditsInOrder()
 	{
 		StartGame("Testing");
-		Press(SlotUtilityFunctions.GetSpinButtonRects);
+		SlotScene.Spin(SlotTypes.UNITY_5X3);
 		Assert.Contains("[event] INSERT_MONEY credits=5000 denom=0 bDreamWorld=True bIsDelta=True", output);
 		Assert.DoesNotContain(output, line => line.StartsWith("[event] SPIN_STARTED"));
 		Assert.Equal(5000, Credits);
@@ -102,38 +55,38 @@ public class SlotEngineTests
 		// the cheat puts a bear on the middle row of every reel: five bears on line 1
 		PlayerLoop.Key(KeyCode.Alpha0);
 		int start = output.Count;
-		Press(SlotUtilityFunctions.GetSpinButtonRects);
-		int ready = WaitFor("[event] READY_FOR_NEW_SPIN", start);
+		SlotScene.Spin(SlotTypes.UNITY_5X3);
+		int ready = SlotScene.WaitFor(output, "[event] READY_FOR_NEW_SPIN", start);
 		Assert.Contains("[event] LINE_PAY symbolRank=1 symbolCount=5 bDoingFreeSpins=False", output);
 		List<string> events = Events(start);
 		int pays = events.IndexOf("LINE_PAY");
 		Assert.True(events.IndexOf("SPIN_STARTED") < pays);
 		Assert.Equal(new[] { "PAYOUT", "WINNING_SPIN", "SPIN_ENDED" }, events.SkipWhile(e => e == "LINE_PAY" || e == "SPIN_STARTED").Take(3));
 		Assert.Equal("READY_FOR_NEW_SPIN", events.Last());
-		int paid = output.Skip(start).Where(line => line.StartsWith("[event] PAYOUT")).Sum(line => Value(line, "creditsPaid"));
+		int paid = output.Skip(start).Where(line => line.StartsWith("[event] PAYOUT")).Sum(line => SlotScene.Value(line, "creditsPaid"));
 		Assert.True(paid >= 1500);
 		Assert.Equal(5000 - 100 + paid, Credits);
-		Assert.Equal(Credits, Value(output[ready], "creditsIn"));
+		Assert.Equal(Credits, SlotScene.Value(output[ready], "creditsIn"));
 
 		// nobody listens to CASH_OUT here: nobody objects and the credits go
-		Press(SlotUtilityFunctions.GetCashOutButtonRects);
+		SlotScene.Press(SlotUtilityFunctions.GetCashOutButtonRects, SlotTypes.UNITY_5X3);
 		Assert.Equal(0, Credits);
-		Assert.Equal(GameStates.INSERTING_MONEY, Field("m_eGameState"));
+		Assert.Equal(GameStates.INSERTING_MONEY, SlotScene.Field(game, "m_eGameState"));
 	}
 
 	[Fact]
 	public void LineWinsCountFromTheLeftWithWildsAndScatterWinsPayAnywhere()
 	{
 		StartGame("Testing");
-		Field("m_iBetPerLine", 2);
+		SlotScene.Field(game, "m_iBetPerLine", 2);
 		SetWindow(new int[,] {
 			{ MASK, WILD, ELK, ELK, SCATTER },
 			{ BEAR, WILD, BEAR, FOX, BEAR },
 			{ SCATTER, BEAR, BEAR, SCATTER, BEAR } });
-		((SlotReel[])Field("slotReels"))[0].SetSymbolType(1, WILD);
+		((SlotReel[])SlotScene.Field(game, "slotReels"))[0].SetSymbolType(1, WILD);
 		Call("DoPaylinePayouts");
 		Call("SetScatterPayout");
-		PhantomArrayList<WinningLineInfo> lines = (PhantomArrayList<WinningLineInfo>)Field("currentWinningLines");
+		PhantomArrayList<WinningLineInfo> lines = (PhantomArrayList<WinningLineInfo>)SlotScene.Field(game, "currentWinningLines");
 		List<WinningLineInfo> all = Enumerable.Range(0, lines.Size()).Select(i => lines[i]).ToList();
 
 		// line 1 (middle row): bear, wild, bear, then a fox: three bears, 30 a line times 2
@@ -144,35 +97,35 @@ public class SlotEngineTests
 		Assert.Equal(new[] { ELK, 4, 40 }, new[] { top.GetWinningSymbol(), top.winningSymbolCount, top.creditsWon });
 		// line 3 (bottom row) starts with a scatter: no line win however many bears follow
 		Assert.DoesNotContain(all, l => l.paylineIndex == 2);
-		Assert.True((bool)Field("m_bNeedToPlayWinningWildSound"));
+		Assert.True((bool)SlotScene.Field(game, "m_bNeedToPlayWinningWildSound"));
 
 		// three scatters anywhere: 3 times the total bet (20 lines x 2)
 		WinningLineInfo scatter = all.Single(l => l.winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS);
 		Assert.Equal(new[] { SCATTER, 3, 120, 3 }, new[] { scatter.GetWinningSymbol(), scatter.winningSymbolCount, scatter.creditsWon, scatter.GetSymbolsOfInterestCount() });
-		Assert.Equal(all.Sum(l => l.creditsWon), (int)Field("m_i64CreditsToPayout"));
+		Assert.Equal(all.Sum(l => l.creditsWon), (int)SlotScene.Field(game, "m_i64CreditsToPayout"));
 	}
 
 	[Fact]
 	public void BetButtonsCycleAndNothingChangesWhileTheReelsSpin()
 	{
 		StartGame("Testing");
-		Press(SlotUtilityFunctions.GetSpinButtonRects);
+		SlotScene.Spin(SlotTypes.UNITY_5X3);
 		int start = output.Count;
-		Press(SlotUtilityFunctions.GetSelectLinesButtonRects);
-		Press(SlotUtilityFunctions.GetSelectLinesButtonRects);
-		Press(SlotUtilityFunctions.GetBetPerLineButtonRects);
-		Press(SlotUtilityFunctions.GetBetPerLineButtonRects);
+		SlotScene.Press(SlotUtilityFunctions.GetSelectLinesButtonRects, SlotTypes.UNITY_5X3);
+		SlotScene.Press(SlotUtilityFunctions.GetSelectLinesButtonRects, SlotTypes.UNITY_5X3);
+		SlotScene.Press(SlotUtilityFunctions.GetBetPerLineButtonRects, SlotTypes.UNITY_5X3);
+		SlotScene.Press(SlotUtilityFunctions.GetBetPerLineButtonRects, SlotTypes.UNITY_5X3);
 		Assert.Equal(new[] { "[event] CHANGE_PAYLINES_BET paylinesBet=1", "[event] CHANGE_PAYLINES_BET paylinesBet=2",
 			"[event] CHANGE_COINS_BET coinsBet=1", "[event] CHANGE_COINS_BET coinsBet=2" },
 			output.Skip(start).Where(line => line.StartsWith("[event] CHANGE")));
 
 		// max bet: both to their maximum, then a spin
-		Press(SlotUtilityFunctions.GetMaxBetButtonRects);
+		SlotScene.Press(SlotUtilityFunctions.GetMaxBetButtonRects, SlotTypes.UNITY_5X3);
 		Assert.Contains("[event] SPIN_STARTED linesPlayed=20 creditsPerLine=5 bFreeSpin=False", output);
 		start = output.Count;
-		Press(SlotUtilityFunctions.GetBetPerLineButtonRects);
-		Press(SlotUtilityFunctions.GetSelectLinesButtonRects);
-		Press(SlotUtilityFunctions.GetSpinButtonRects);
+		SlotScene.Press(SlotUtilityFunctions.GetBetPerLineButtonRects, SlotTypes.UNITY_5X3);
+		SlotScene.Press(SlotUtilityFunctions.GetSelectLinesButtonRects, SlotTypes.UNITY_5X3);
+		SlotScene.Spin(SlotTypes.UNITY_5X3);
 		Assert.Empty(Events(start));
 		Assert.Equal(5000 - 100, Credits);
 	}
@@ -182,14 +135,14 @@ public class SlotEngineTests
 	{
 		StartGame(GameData.gameSceneName);
 		Assert.Equal(10000, Credits);
-		Field("m_iCredits", 50);
+		SlotScene.Field(game, "m_iCredits", 50);
 		int start = output.Count;
-		Press(SlotUtilityFunctions.GetSpinButtonRects);
+		SlotScene.Spin(SlotTypes.UNITY_5X3);
 		Assert.Empty(Events(start));
 		Assert.Equal(50, Credits);
 
-		Press(SlotUtilityFunctions.GetBetPerLineButtonRects);
-		Press(SlotUtilityFunctions.GetSpinButtonRects);
+		SlotScene.Press(SlotUtilityFunctions.GetBetPerLineButtonRects, SlotTypes.UNITY_5X3);
+		SlotScene.Spin(SlotTypes.UNITY_5X3);
 		Assert.Contains("[event] SPIN_STARTED linesPlayed=20 creditsPerLine=1 bFreeSpin=False", output);
 		Assert.Equal(30, Credits);
 	}
@@ -200,10 +153,10 @@ public class SlotEngineTests
 		StartGame(GameData.gameSceneName);
 		PurchaseScript purchase = GameObject.Find(GameData.gameSceneName).GetComponent<MobileGameController>().purchaseScript;
 		purchase.Show();
-		Press(SlotUtilityFunctions.GetSpinButtonRects);
+		SlotScene.Spin(SlotTypes.UNITY_5X3);
 		Assert.DoesNotContain(output, line => line.StartsWith("[event] SPIN_STARTED"));
 		purchase.Hide();
-		Press(SlotUtilityFunctions.GetSpinButtonRects);
+		SlotScene.Spin(SlotTypes.UNITY_5X3);
 		Assert.Contains(output, line => line.StartsWith("[event] SPIN_STARTED"));
 	}
 
@@ -211,16 +164,16 @@ public class SlotEngineTests
 	public void APayoutCountsIntoTheCreditsAndTheSpinButtonFinishesItAtOnce()
 	{
 		StartGame("Testing");
-		Press(SlotUtilityFunctions.GetSpinButtonRects);
+		SlotScene.Spin(SlotTypes.UNITY_5X3);
 		PlayerLoop.Key(KeyCode.Alpha0);
-		Press(SlotUtilityFunctions.GetSpinButtonRects);
-		WaitFor("[event] LINE_PAY", 0);
-		int total = (int)Field("m_i64CreditsToPayout");
+		SlotScene.Spin(SlotTypes.UNITY_5X3);
+		SlotScene.WaitFor(output, "[event] LINE_PAY", 0);
+		int total = (int)SlotScene.Field(game, "m_i64CreditsToPayout");
 		PlayerLoop.Wait(0.5f);
 		Assert.InRange(Credits, 4900 + 1, 4900 + total - 1);
 		Assert.DoesNotContain(output, line => line.StartsWith("[event] PAYOUT"));
 
-		Press(SlotUtilityFunctions.GetSpinButtonRects);
+		SlotScene.Spin(SlotTypes.UNITY_5X3);
 		Assert.Contains(output, line => line.StartsWith("[event] PAYOUT creditsPaid=" + total + " "));
 		Assert.Equal(4900 + total, Credits);
 		Assert.Single(output, line => line.StartsWith("[event] SPIN_STARTED"));
@@ -230,36 +183,36 @@ public class SlotEngineTests
 	public void FreeSpinWinsMakeTheFreeSpinTotalThatIsPaidWhenTheyEnd()
 	{
 		StartGame("Testing");
-		Press(SlotUtilityFunctions.GetSpinButtonRects);
+		SlotScene.Spin(SlotTypes.UNITY_5X3);
 		PlayerLoop.Key(KeyCode.Alpha1);
-		Press(SlotUtilityFunctions.GetSpinButtonRects);
-		int first = WaitFor("[event] SPIN_STARTED linesPlayed=20 creditsPerLine=5 bFreeSpin=True", WaitFor("[event] FREE_SPINS_STARTED", 0));
-		int remaining = (int)Field("m_iNumberOfFreeSpins");
+		SlotScene.Spin(SlotTypes.UNITY_5X3);
+		int first = SlotScene.WaitFor(output, "[event] SPIN_STARTED linesPlayed=20 creditsPerLine=5 bFreeSpin=True", SlotScene.WaitFor(output, "[event] FREE_SPINS_STARTED", 0));
+		int remaining = (int)SlotScene.Field(game, "m_iNumberOfFreeSpins");
 		int credits = Credits;
 
-		int ended = WaitFor("[event] FREE_SPINS_ENDED", first);
+		int ended = SlotScene.WaitFor(output, "[event] FREE_SPINS_ENDED", first);
 		Assert.Equal(remaining + 1, output.Skip(first).Count(line => line.EndsWith("bFreeSpin=True")));
-		int total = Value(output[ended], "creditsPaid");
+		int total = SlotScene.Value(output[ended], "creditsPaid");
 		Assert.Equal(new[] { "[event] PAYOUT creditsPaid=" + total + " creditsBet=100 denom=0 bDreamWorldOdds=True bDoingFreeSpins=True bPaidForSpin=False" },
 			output.Skip(first).Take(ended - first).Where(line => line.StartsWith("[event] PAYOUT")));
 		Assert.Equal(credits + total, Credits);
-		Assert.False((bool)Field("m_bDoingFreeSpins"));
+		Assert.False((bool)SlotScene.Field(game, "m_bDoingFreeSpins"));
 	}
 
 	[Fact]
 	public void PaytablesOpenTurnPagesAndClose()
 	{
 		StartGame("Testing");
-		Press(SlotUtilityFunctions.GetPayTablesButtonRects);
+		SlotScene.Press(SlotUtilityFunctions.GetPayTablesButtonRects, SlotTypes.UNITY_5X3);
 		PlayerLoop.Frame();
 		Assert.Contains("[event] SHOW_PAYCHARTS", output);
 		Assert.Contains(PlayerLoop.LastFrameDraws, d => d.texture == "payglass1Texture");
 		for (int i = 0; i < 3; i++)
-			Click(SlotUtilityFunctions.GetNextPaychartRect(SlotTypes.UNITY_5X3));
+			SlotScene.Click(SlotUtilityFunctions.GetNextPaychartRect(SlotTypes.UNITY_5X3));
 		Assert.Contains(PlayerLoop.LastFrameDraws, d => d.texture == "payglass3Texture");
-		Click(SlotUtilityFunctions.GetPreviousPaychartRect(SlotTypes.UNITY_5X3));
+		SlotScene.Click(SlotUtilityFunctions.GetPreviousPaychartRect(SlotTypes.UNITY_5X3));
 		Assert.Contains(PlayerLoop.LastFrameDraws, d => d.texture == "payglass2Texture");
-		Click(SlotUtilityFunctions.GetClosePaychartRect(SlotTypes.UNITY_5X3));
+		SlotScene.Click(SlotUtilityFunctions.GetClosePaychartRect(SlotTypes.UNITY_5X3));
 		Assert.Contains("[event] CLOSE_PAYCHARTS", output);
 		Assert.Contains(PlayerLoop.LastFrameDraws, d => d.texture == "reelPlateTexture");
 	}
@@ -268,8 +221,8 @@ public class SlotEngineTests
 	public void ReelObjectsAndModularReelsLandOnTheirStopsAndReportEachLanding()
 	{
 		StartGame("Testing");
-		Press(SlotUtilityFunctions.GetSpinButtonRects);
-		SlotReel[] reels = (SlotReel[])Field("slotReels");
+		SlotScene.Spin(SlotTypes.UNITY_5X3);
+		SlotReel[] reels = (SlotReel[])SlotScene.Field(game, "slotReels");
 		for (int i = 0; i < 5; i++)
 		{
 			SlotReel reel = i < 3 ? new ReelObject(i, 0, game, SlotUtilityFunctions.GetSymbolHeight(SlotTypes.UNITY_5X3)) : new ModularSlotReel(i, 0, game);
@@ -277,11 +230,11 @@ public class SlotEngineTests
 			reel.SetReelPosition(0);
 			reels[i] = reel;
 		}
-		Field("iCheatSymbols", new[] { 5, 10, 20, 30, 40 });
-		Field("bShouldNextSpinBeCheat", true);
+		SlotScene.Field(game, "iCheatSymbols", new[] { 5, 10, 20, 30, 40 });
+		SlotScene.Field(game, "bShouldNextSpinBeCheat", true);
 		int start = output.Count;
-		Press(SlotUtilityFunctions.GetSpinButtonRects);
-		WaitFor("[event] SPIN_ENDED", start);
+		SlotScene.Spin(SlotTypes.UNITY_5X3);
+		SlotScene.WaitFor(output, "[event] SPIN_ENDED", start);
 		Assert.Equal(5, output.Skip(start).Count(line => line == "[sound] SWReelStop plays SWReelStop"));
 		Assert.Equal(new[] { reels[0].iReelStrip[6], reels[1].iReelStrip[11], reels[2].iReelStrip[21], reels[3].iReelStrip[30], reels[4].iReelStrip[40] },
 			Enumerable.Range(0, 5).Select(i => reels[i].GetReelSymbol(1)));

@@ -25,43 +25,9 @@ public class SpiritWolfTests
 		UnityEngine.Random.seed = 7;
 		output = EngineTests.StartScene("Testing");
 		game = GameObject.Find("Testing").GetComponent<SpiritWolfSlotGame>();
-		reels = (SlotReel[])Field("slotReels");
+		reels = (SlotReel[])SlotScene.Field(game, "slotReels");
 		PlayerLoop.Wait(0.1f);
-		Spin();	// asks for money: the testing controller puts 5000 in
-	}
-
-	object Field(string name, object value = null)
-	{
-		for (Type t = game.GetType(); t != null; t = t.BaseType)
-		{
-			FieldInfo f = t.GetField(name, ALL | BindingFlags.DeclaredOnly);
-			if (f == null)
-				continue;
-			if (value != null)
-				f.SetValue(game, value);
-			return f.GetValue(game);
-		}
-		throw new ArgumentException(name);
-	}
-
-	static void Spin()
-	{
-		PhantomRect r, mo, oc;
-		SlotUtilityFunctions.GetSpinButtonRects(out r, out mo, out oc, SlotTypes.UNITY_5X3);
-		PlayerLoop.Click((r.x + r.w / 2) * Screen.width, (r.y + r.h / 2) * Screen.height);
-	}
-
-	// runs frames until a line starting with the text is printed after line 'from'
-	int WaitFor(string text, int from)
-	{
-		for (int frames = 0; frames < 5 * 3600; frames++)
-		{
-			int i = output.FindIndex(from, line => line.StartsWith(text));
-			if (i >= 0)
-				return i;
-			PlayerLoop.Frame();
-		}
-		throw new TimeoutException(text);
+		SlotScene.Spin(SlotTypes.UNITY_5X3);	// asks for money: the testing controller puts 5000 in
 	}
 
 	// the symbols on show, rows 1..3 top to bottom, reels left to right
@@ -111,48 +77,48 @@ public class SpiritWolfTests
 		int[][] normalStrips = reels.Select(r => (int[])r.iReelStrip.Clone()).ToArray();
 		PlayerLoop.Key(KeyCode.Alpha1);
 		int start = output.Count;
-		Spin();
-		WaitFor("[sound] SWBonus plays", start);
+		SlotScene.Spin(SlotTypes.UNITY_5X3);
+		SlotScene.WaitFor(output, "[sound] SWBonus plays", start);
 		PlayerLoop.Wait(1);
-		Assert.Equal(GameStates.SHOWING_FREE_SPINS_TRIGGERED, (GameStates)Field("m_eGameState"));
+		Assert.Equal(GameStates.SHOWING_FREE_SPINS_TRIGGERED, (GameStates)SlotScene.Field(game, "m_eGameState"));
 		// the logo's spins remaining show the spins won while the trigger is shown
 		List<string> screen = ScreenText.Lines(PlayerLoop.LastFrameDraws);
 		Assert.Contains(screen, line => line.StartsWith("text \"15\" font=dashboardFontTexture"));
 		Assert.Contains(screen, line => line.StartsWith("text \"15 Free Spins Won!\""));
 
 		// the first free spin: reel 2 runs on reel 1's strip and stops where it stops
-		int first = WaitFor("[event] SPIN_STARTED linesPlayed=20 creditsPerLine=5 bFreeSpin=True", start);
+		int first = SlotScene.WaitFor(output, "[event] SPIN_STARTED linesPlayed=20 creditsPerLine=5 bFreeSpin=True", start);
 		// before that the triggering spin was paid and collapsed as the paid spin it is
-		List<string> trigger = output.GetRange(start, WaitFor("[event] FREE_SPINS_STARTED", start) - start);
+		List<string> trigger = output.GetRange(start, SlotScene.WaitFor(output, "[event] FREE_SPINS_STARTED", start) - start);
 		Assert.Contains(trigger, line => line.StartsWith("[event] PAYOUT") && line.EndsWith("bDoingFreeSpins=False bPaidForSpin=True"));
 		Assert.Contains(trigger, line => line.StartsWith("[event] BONUS_ENDED") && line.EndsWith("bonusID=1"));
-		Assert.Equal(14, (int)Field("m_iNumberOfFreeSpins"));
-		int credits = (int)Field("m_iCredits");
+		Assert.Equal(14, (int)SlotScene.Field(game, "m_iNumberOfFreeSpins"));
+		int credits = (int)SlotScene.Field(game, "m_iCredits");
 		PlayerLoop.Key(KeyCode.Alpha9);	// the next free spin lands spirit masks on reels 4 and 5
-		WaitFor("[event] SPIN_ENDED", first);
+		SlotScene.WaitFor(output, "[event] SPIN_ENDED", first);
 		Assert.Equal(reels[0].iReelStrip, reels[1].iReelStrip);
 		Assert.Equal(reels[0].iFinalReelStop, reels[1].iFinalReelStop);
 		Assert.Equal(Column(0), Column(1));
-		Assert.Equal(-1, ((int[])Field("m_iLinkedReels"))[4]);
+		Assert.Equal(-1, ((int[])SlotScene.Field(game, "m_iLinkedReels"))[4]);
 
 		// the masks on reels 4 and 5 link reel 5 to reel 4 and turn into wolves on every strip
-		int linked = WaitFor("[event] BONUS_ENDED creditsPaid=0 denom=0 bDreamWorldOdds=False bDoingFreeSpins=True bonusID=2", first);
-		Assert.Equal(3, ((int[])Field("m_iLinkedReels"))[4]);
+		int linked = SlotScene.WaitFor(output, "[event] BONUS_ENDED creditsPaid=0 denom=0 bDreamWorldOdds=False bDoingFreeSpins=True bonusID=2", first);
+		Assert.Equal(3, ((int[])SlotScene.Field(game, "m_iLinkedReels"))[4]);
 		Assert.DoesNotContain(reels, r => r.iReelStrip.Contains(MASK));
 		Assert.Equal(Column(3), Column(4));
-		WaitFor("[event] SPIN_ENDED", WaitFor("[event] SPIN_STARTED", linked));
+		SlotScene.WaitFor(output, "[event] SPIN_ENDED", SlotScene.WaitFor(output, "[event] SPIN_STARTED", linked));
 		Assert.Equal(reels[3].iFinalReelStop, reels[4].iFinalReelStop);
 		Assert.Equal(Column(3), Column(4));
 		Assert.Equal(Column(0), Column(1));
 
 		// the last free spin done, the total is paid, the win meter shows it and the normal strips are back, unlinked
-		int ended = WaitFor("[event] FREE_SPINS_ENDED", linked);
-		WaitFor("[event] READY_FOR_NEW_SPIN", ended);
+		int ended = SlotScene.WaitFor(output, "[event] FREE_SPINS_ENDED", linked);
+		SlotScene.WaitFor(output, "[event] READY_FOR_NEW_SPIN", ended);
 		int total = int.Parse(output[ended].Split(' ')[2].Substring("creditsPaid=".Length));
-		Assert.Equal(total, (int)Field("m_iWinAmount"));
-		Assert.Equal(credits + total, (int)Field("m_iCredits"));
+		Assert.Equal(total, (int)SlotScene.Field(game, "m_iWinAmount"));
+		Assert.Equal(credits + total, (int)SlotScene.Field(game, "m_iCredits"));
 		Assert.Equal(normalStrips, reels.Select(r => r.iReelStrip));
-		Assert.All((int[])Field("m_iLinkedReels"), link => Assert.Equal(-1, link));
+		Assert.All((int[])SlotScene.Field(game, "m_iLinkedReels"), link => Assert.Equal(-1, link));
 	}
 
 	[Fact]
@@ -172,26 +138,26 @@ public class SpiritWolfTests
 				strip[row] = landed[row - 1, reel];
 			reels[reel].InitReelStrip(strip, 64);
 		}
-		Field("iCheatSymbols", new int[5]);
-		Field("bShouldNextSpinBeCheat", true);
+		SlotScene.Field(game, "iCheatSymbols", new int[5]);
+		SlotScene.Field(game, "bShouldNextSpinBeCheat", true);
 		int start = output.Count;
-		Spin();
+		SlotScene.Spin(SlotTypes.UNITY_5X3);
 		// the middle line pays three foxes (the wild standing in), 20 x 5; from now on only fillers fall in
-		WaitFor("[event] PAYOUT creditsPaid=100 creditsBet=100 denom=0 bDreamWorldOdds=True bDoingFreeSpins=False bPaidForSpin=True", start);
+		SlotScene.WaitFor(output, "[event] PAYOUT creditsPaid=100 creditsBet=100 denom=0 bDreamWorldOdds=True bDoingFreeSpins=False bPaidForSpin=True", start);
 		Assert.Equal(landed, Window());
 		for (int reel = 0; reel < 5; reel++)
 			reels[reel].iReelStrip = Enumerable.Repeat(fillers[reel], 64).ToArray();
 
 		// the foxes shatter, the bear above the first drops into its place, a filler falls on each; the wild stays
 		// stuck: bear, wild, bear on line 18 pay 30 x 5, doubled by the wild, and that payout is no paid spin
-		int again = WaitFor("[event] PAYOUT creditsPaid=300 creditsBet=100 denom=0 bDreamWorldOdds=True bDoingFreeSpins=False bPaidForSpin=False", start);
+		int again = SlotScene.WaitFor(output, "[event] PAYOUT creditsPaid=300 creditsBet=100 denom=0 bDreamWorldOdds=True bDoingFreeSpins=False bPaidForSpin=False", start);
 		Assert.Equal(new int[,] {
 			{ OWL, EAGLE, BEAR, OWL, EAGLE },
 			{ BEAR, WILD, ELK, CHIEF, ELK },
 			{ CHIEF, ELK, EAGLE, ELK, OWL } }, Window());
 
 		// the bears shatter in turn, the wild's charge rises to 2, and the window then pays nothing: the spin is over
-		int ready = WaitFor("[event] READY_FOR_NEW_SPIN", again);
+		int ready = SlotScene.WaitFor(output, "[event] READY_FOR_NEW_SPIN", again);
 		Assert.Equal(new int[,] {
 			{ OWL, EAGLE, BEAR, OWL, EAGLE },
 			{ OWL, WILD, ELK, CHIEF, ELK },

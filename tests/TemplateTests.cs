@@ -1,7 +1,5 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -19,40 +17,21 @@ public class TemplateTests
 		output = EngineTests.StartScene(scene);
 		game = GameObject.Find(scene).GetComponent<FiveReelSlotGame>();
 		PlayerLoop.Wait(0.1f);
-		Spin();
+		SlotScene.Spin(type);
 		Assert.Contains("[event] INSERT_MONEY credits=5000 denom=0 bDreamWorld=True bIsDelta=True", output);
 		Assert.Empty(PlayerLoop.Errors);	// Awake animates only the symbol animations that exist
-	}
-
-	void Spin()
-	{
-		PhantomRect r, mo, oc;
-		SlotUtilityFunctions.GetSpinButtonRects(out r, out mo, out oc, type);
-		PlayerLoop.Click((r.x + r.w / 2) * Screen.width, (r.y + r.h / 2) * Screen.height);
 	}
 
 	// spins to the given reel stops and returns the pays, the payout and the credits after it
 	List<string> SpinTo(params int[] stops)
 	{
-		typeof(FiveReelSlotGame).GetField("iCheatSymbols", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(game, stops);
-		typeof(FiveReelSlotGame).GetField("bShouldNextSpinBeCheat", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(game, true);
+		SlotScene.Field(game, "iCheatSymbols", stops);
+		SlotScene.Field(game, "bShouldNextSpinBeCheat", true);
 		int start = output.Count;
-		Spin();
-		WaitFor("[event] READY_FOR_NEW_SPIN", start);
+		SlotScene.Spin(type);
+		SlotScene.WaitFor(output, "[event] READY_FOR_NEW_SPIN", start, 60 * 60);
 		return output.Skip(start).Where(line => line.StartsWith("[event] LINE_PAY") || line.StartsWith("[event] PAYOUT") ||
 			line.StartsWith("[event] READY")).ToList();
-	}
-
-	int WaitFor(string text, int from)
-	{
-		for (int frames = 0; frames < 60 * 60; frames++)
-		{
-			int i = output.FindIndex(from, line => line.StartsWith(text));
-			if (i >= 0)
-				return i;
-			PlayerLoop.Frame();
-		}
-		throw new TimeoutException(text);
 	}
 
 	[Fact]
@@ -89,13 +68,13 @@ public class TemplateTests
 		// the cheat key B lands the bonus symbol on the middle row of the reels that have it: reels 2, 3 and 4
 		PlayerLoop.Key(KeyCode.B);
 		int start = output.Count;
-		Spin();
-		int started = WaitFor("[event] BONUS_STARTED", start);
+		SlotScene.Spin(type);
+		int started = SlotScene.WaitFor(output, "[event] BONUS_STARTED", start, 60 * 60);
 		List<string> after = output.Skip(start).ToList();
 		Assert.Contains("[sound] SoundObjectNameHere plays SoundObjectNameHere", after);
 		Assert.Equal(new[] { "Level 'Bonus1SceneFileName' is not in this build", "Level 'Bonus2SceneFileName' is not in this build",
 			"[event] BONUS_STARTED bHideHUDItems=True" }, after.Where(line => line.StartsWith("Level") || line.StartsWith("[event] BONUS")));
-		Assert.Equal(GameStates.DOING_BONUS, typeof(FiveReelSlotGame).GetField("m_eGameState", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(game));
+		Assert.Equal(GameStates.DOING_BONUS, SlotScene.Field(game, "m_eGameState"));
 		// the scenes were requested additively: the game's scene stays
 		Assert.NotNull(GameObject.Find("Template5x3"));
 		Assert.Empty(PlayerLoop.Errors);
