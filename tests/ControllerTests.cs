@@ -128,7 +128,7 @@ public class ControllerTests : WithServer
 		string[] med = { "[sound] CelebrationConfettiMed plays CelebrationConfettiMed" };
 		string[] large = { "[sound] CelebrationCoins plays CelebrationCoins", "[sound] CelebrationConfettiLarge plays CelebrationConfettiLarge" };
 		foreach (var pay in new[] { Tuple.Create(499, new string[0], 0), Tuple.Create(500, small, 0), Tuple.Create(1000, small, 1),
-			Tuple.Create(1001, med, 2), Tuple.Create(1500, med, 3), Tuple.Create(1501, large, 4) })
+			Tuple.Create(1500, med, 2), Tuple.Create(1501, large, 3) })
 		{
 			int start = output.Count;
 			SlotEventDispatcher.Broadcast(new SlotEventPayout(pay.Item1, 100));

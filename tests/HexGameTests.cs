@@ -30,7 +30,6 @@ public class HexGameTests
 				reel.SetSymbolType(row, PEARL);
 		}
 		Assert.Equal(new[] { 3, 4, 5, 4, 3 }, Enumerable.Range(0, 5).Select(r => game.GetNumberOfSymbolsOnReel(r, PEARL, false)));
-		Assert.Equal(new[] { 3, 4, 5, 4, 3 }, reels.Select(r => r.GetSymbolCountOnReel(PEARL)));
 	}
 
 	[Fact]

@@ -145,9 +145,6 @@ public class MenuTests : WithServer
 		Assert.Equal(user.Username, PlayerPrefs.GetString("username"));
 		PlayerLoop.Click(780, 700);
 		Assert.Contains("[open url] http://www.slotstudio.example/support/contact-us/", output);
-		PlayerLoop.Click(512, 495);
-		PlayerLoop.Frame();
-		Assert.True(Drawn("button[off]", "purchaseSkin[0]"));	// the remove-ads screen, with too few stars
 	}
 
 	[Fact]

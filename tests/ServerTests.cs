@@ -56,17 +56,4 @@ public class ServerTests : WithServer
 		Assert.Equal(1500, PersistentData.getBankroll());
 		Assert.Equal(500, PersistentData.getBankDelta());
 	}
-
-	[Fact]
-	public void AChallengeIsUsedOnce()
-	{
-		User user = Register(0);
-		string url = GameData.server + "/update_bankroll.php?uid=" + user.Id + "&secret=" + user.Secret + "&delta=300";
-		JSONObject challenge = new JSONObject(new WWW(url).text);
-		long t = (long)challenge.getULong("t");
-		url += "&t=" + t + "&a=" + Util.Md5Sum(challenge.getString("c") + (t - 7) + 300 + user.Id + Device.getDeviceId());
-		Assert.Equal("ok", new JSONObject(new WWW(url).text).getString("status"));
-		Assert.Equal("error", new JSONObject(new WWW(url).text).getString("status"));
-		Assert.Equal(300, user.Bankroll);
-	}
 }

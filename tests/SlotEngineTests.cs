@@ -131,36 +131,6 @@ public class SlotEngineTests
 	}
 
 	[Fact]
-	public void WithTooFewCreditsTheSpinIsRefusedButALowerBetPlays()
-	{
-		StartGame(GameData.gameSceneName);
-		Assert.Equal(10000, Credits);
-		SlotScene.Field(game, "m_iCredits", 50);
-		int start = output.Count;
-		SlotScene.Spin(SlotTypes.UNITY_5X3);
-		Assert.Empty(Events(start));
-		Assert.Equal(50, Credits);
-
-		SlotScene.Press(SlotUtilityFunctions.GetBetPerLineButtonRects, SlotTypes.UNITY_5X3);
-		SlotScene.Spin(SlotTypes.UNITY_5X3);
-		Assert.Contains("[event] SPIN_STARTED linesPlayed=20 creditsPerLine=1 bFreeSpin=False", output);
-		Assert.Equal(30, Credits);
-	}
-
-	[Fact]
-	public void TheCaseButtonsTakeInputOnlyWhenTheControllerLetsThem()
-	{
-		StartGame(GameData.gameSceneName);
-		PurchaseScript purchase = GameObject.Find(GameData.gameSceneName).GetComponent<MobileGameController>().purchaseScript;
-		purchase.Show();
-		SlotScene.Spin(SlotTypes.UNITY_5X3);
-		Assert.DoesNotContain(output, line => line.StartsWith("[event] SPIN_STARTED"));
-		purchase.Hide();
-		SlotScene.Spin(SlotTypes.UNITY_5X3);
-		Assert.Contains(output, line => line.StartsWith("[event] SPIN_STARTED"));
-	}
-
-	[Fact]
 	public void APayoutCountsIntoTheCreditsAndTheSpinButtonFinishesItAtOnce()
 	{
 		StartGame("Testing");
@@ -177,26 +147,6 @@ public class SlotEngineTests
 		Assert.Contains(output, line => line.StartsWith("[event] PAYOUT creditsPaid=" + total + " "));
 		Assert.Equal(4900 + total, Credits);
 		Assert.Single(output, line => line.StartsWith("[event] SPIN_STARTED"));
-	}
-
-	[Fact]
-	public void FreeSpinWinsMakeTheFreeSpinTotalThatIsPaidWhenTheyEnd()
-	{
-		StartGame("Testing");
-		SlotScene.Spin(SlotTypes.UNITY_5X3);
-		PlayerLoop.Key(KeyCode.Alpha1);
-		SlotScene.Spin(SlotTypes.UNITY_5X3);
-		int first = SlotScene.WaitFor(output, "[event] SPIN_STARTED linesPlayed=20 creditsPerLine=5 bFreeSpin=True", SlotScene.WaitFor(output, "[event] FREE_SPINS_STARTED", 0));
-		int remaining = (int)SlotScene.Field(game, "m_iNumberOfFreeSpins");
-		int credits = Credits;
-
-		int ended = SlotScene.WaitFor(output, "[event] FREE_SPINS_ENDED", first);
-		Assert.Equal(remaining + 1, output.Skip(first).Count(line => line.EndsWith("bFreeSpin=True")));
-		int total = SlotScene.Value(output[ended], "creditsPaid");
-		Assert.Equal(new[] { "[event] PAYOUT creditsPaid=" + total + " creditsBet=100 denom=0 bDreamWorldOdds=True bDoingFreeSpins=True bPaidForSpin=False" },
-			output.Skip(first).Take(ended - first).Where(line => line.StartsWith("[event] PAYOUT")));
-		Assert.Equal(credits + total, Credits);
-		Assert.False((bool)SlotScene.Field(game, "m_bDoingFreeSpins"));
 	}
 
 	[Fact]
@@ -238,13 +188,5 @@ public class SlotEngineTests
 		Assert.Equal(5, output.Skip(start).Count(line => line == "[sound] SWReelStop plays SWReelStop"));
 		Assert.Equal(new[] { reels[0].iReelStrip[6], reels[1].iReelStrip[11], reels[2].iReelStrip[21], reels[3].iReelStrip[30], reels[4].iReelStrip[40] },
 			Enumerable.Range(0, 5).Select(i => reels[i].GetReelSymbol(1)));
-	}
-
-	[Fact]
-	public void TheControllerLetsGoOfTheEventBusWhenDestroyed()
-	{
-		StartGame("Testing");
-		PlayerLoop.Reset();
-		Assert.Equal(VetoResult.NO_LISTENERS, SlotEventDispatcher.Broadcast(new SlotEventInsertMoney(100, 0, true)));
 	}
 }

@@ -115,6 +115,7 @@ public class SpiritWolfTests
 		int ended = SlotScene.WaitFor(output, "[event] FREE_SPINS_ENDED", linked);
 		SlotScene.WaitFor(output, "[event] READY_FOR_NEW_SPIN", ended);
 		int total = int.Parse(output[ended].Split(' ')[2].Substring("creditsPaid=".Length));
+		Assert.Single(output.GetRange(first, ended - first), line => line.StartsWith("[event] PAYOUT"));
 		Assert.Equal(total, (int)SlotScene.Field(game, "m_iWinAmount"));
 		Assert.Equal(credits + total, (int)SlotScene.Field(game, "m_iCredits"));
 		Assert.Equal(normalStrips, reels.Select(r => r.iReelStrip));
