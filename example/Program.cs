@@ -2,7 +2,6 @@
 // read from standard input (click X Y, key NAME, type TEXT, wait SECONDS, screen, load LEVEL, send OBJECT METHOD DATA,
 // pause, resume, quit).
 using System;
-using System.Reflection;
 using UnityEngine;
 
 public static class Program
@@ -30,7 +29,7 @@ public static class Program
 	public static void Run(string line)
 	{
 		string[] words = line.Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
-		if (words.Length == 0 || words[0].StartsWith("#"))
+		if (words.Length == 0)
 			return;
 		string rest = words.Length > 1 ? words[1] : string.Empty;
 		switch (words[0])
@@ -93,20 +92,12 @@ public static class Program
 	{
 		GameObject go = GameObject.Find(objectName);
 		MonoBehaviour target = go != null ? go.GetComponent<MonoBehaviour>() : null;
-		MethodInfo m = target != null ? target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) : null;
-		if (m == null)
+		if (target == null)
 		{
-			Console.WriteLine("no " + method + " on " + objectName);
+			Console.WriteLine("no " + objectName);
 			return;
 		}
-		try
-		{
-			m.Invoke(target, new object[] { data });
-		}
-		catch (TargetInvocationException e)
-		{
-			PlayerLoop.Output("Exception: " + e.InnerException);
-		}
+		PlayerLoop.Send(target, method, data);
 		PlayerLoop.Frame();
 	}
 }

@@ -9,26 +9,20 @@ public class GameController : MonoBehaviour {
 	
 	protected PhantomGame myGame;
 	
-	// While the application is paused the game is not driven
-	protected bool bPaused = false;
-	
 	public virtual void Awake() {
-		myGame = GetComponent<PhantomGame>();
 	}
 	
 	/// <summary>
-	/// Finds the game if Awake did not. A subclass may call this and drop what it returns, so the work is done
-	/// here and not in an iterator.
+	/// Finds the game. A subclass may call this and drop what it returns, so the work is done here and not in an
+	/// iterator.
 	/// </summary>
 	public virtual IEnumerator Start() {
-		if (myGame == null) {
-			myGame = GetComponent<PhantomGame>();
-		}
+		myGame = GetComponent<PhantomGame>();
 		return null;
 	}
 	
 	public virtual void Update() {
-		if (myGame == null || bPaused) {
+		if (myGame == null) {
 			return;
 		}
 		myGame.HandleInput();
@@ -40,7 +34,6 @@ public class GameController : MonoBehaviour {
 	}
 	
 	public virtual void OnApplicationPause(bool pause) {
-		bPaused = pause;
 	}
 	
 	/// <summary>

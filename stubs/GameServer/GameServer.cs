@@ -69,10 +69,8 @@ namespace GameServerStandIn {
 		private HttpListener listener;
 		private Thread thread;
 
-		public GameServer() : this(Path.Combine(AppContext.BaseDirectory, "tournaments.json")) {
-		}
-
-		public GameServer(string tournamentsFile) {
+		public GameServer() {
+			string tournamentsFile = Path.Combine(AppContext.BaseDirectory, "tournaments.json");
 			JsonSerializerOptions options = new JsonSerializerOptions();
 			options.PropertyNameCaseInsensitive = true;
 			options.ReadCommentHandling = JsonCommentHandling.Skip;

@@ -1,5 +1,5 @@
 // Stand-in for the game's web server (a plain in-memory replacement, not the real server):
-// starts it on 127.0.0.1, prints each request and its answer, and runs until killed. --port N (or SPIRITWOLF_SERVER_PORT), --bankroll CENTS (new users' bankroll).
+// starts it on 127.0.0.1, prints each request and its answer, and runs until killed. --port N, --bankroll CENTS (new users' bankroll).
 using System;
 using System.Threading;
 
@@ -10,9 +10,6 @@ namespace GameServerStandIn {
 		public static void Main(string[] args) {
 			int port = DefaultPort;
 			long bankroll = 0;
-			string env = Environment.GetEnvironmentVariable("SPIRITWOLF_SERVER_PORT");
-			if (!string.IsNullOrEmpty(env))
-				port = int.Parse(env);
 			for (int i = 0; i + 1 < args.Length; i++) {
 				if (args[i] == "--port")
 					port = int.Parse(args[i + 1]);

@@ -12,7 +12,7 @@ public class Device
 	public static bool autoRunFlag;
 	public static int autoTournamentId;
 
-	public static string deviceId = Environment.GetEnvironmentVariable("SPIRITWOLF_DEVICE_ID") ?? "device-" + Environment.MachineName;
+	public static string deviceId = "device-" + Environment.MachineName;
 
 	public static bool hasNetworkConnection()
 	{

@@ -8,7 +8,7 @@ public class JSONObject
 {
 	private readonly JsonElement element;
 
-	// the elements of an array, or the values of an object, each as a JSONObject
+	// the elements of an array, each as a JSONObject
 	public ArrayList list = new ArrayList();
 
 	public JSONObject(string json)
@@ -22,10 +22,6 @@ public class JSONObject
 		if (element.ValueKind == JsonValueKind.Array) {
 			foreach (JsonElement item in element.EnumerateArray())
 				list.Add(new JSONObject(item));
-		}
-		else if (element.ValueKind == JsonValueKind.Object) {
-			foreach (JsonProperty property in element.EnumerateObject())
-				list.Add(new JSONObject(property.Value));
 		}
 	}
 

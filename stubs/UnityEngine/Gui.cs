@@ -165,9 +165,7 @@ namespace UnityEngine
 			{
 				foreach (char ch in typed)
 				{
-					if (ch == '\b')
-						text = text.Length > 0 ? text.Substring(0, text.Length - 1) : text;
-					else if (text.Length < maxLength)
+					if (text.Length < maxLength)
 						text += ch;
 				}
 				typed = string.Empty;
@@ -214,7 +212,6 @@ namespace UnityEngine
 		{
 			public bool horizontal;
 			public float x, y, width, height;
-			public int pushedOffsets;
 			public Rect? savedClip;
 			public readonly List<KeyValuePair<string, float>> items = new List<KeyValuePair<string, float>>();
 		}
@@ -243,14 +240,13 @@ namespace UnityEngine
 		static void Push(Rect area, Vector2 offset)
 		{
 			GUI.offsets.Push(offset);
-			groups.Push(new Group { x = 0, y = 0, width = area.width, height = area.height, pushedOffsets = 1, savedClip = GUI.clip });
+			groups.Push(new Group { x = 0, y = 0, width = area.width, height = area.height, savedClip = GUI.clip });
 		}
 
 		static void Pop()
 		{
 			Group g = groups.Pop();
-			for (int i = 0; i < g.pushedOffsets; i++)
-				GUI.offsets.Pop();
+			GUI.offsets.Pop();
 			GUI.clip = g.savedClip;
 		}
 

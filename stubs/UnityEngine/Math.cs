@@ -24,8 +24,6 @@ namespace UnityEngine
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
 
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-
-		public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
 	}
 
 	public struct Quaternion
@@ -93,15 +91,6 @@ namespace UnityEngine
 				this[1, 0] * p.x + this[1, 1] * p.y + this[1, 2] * p.z + this[1, 3],
 				this[2, 0] * p.x + this[2, 1] * p.y + this[2, 2] * p.z + this[2, 3]);
 		}
-
-		// the inverse of the x/y part, as GUI points are two-dimensional
-		public Vector2 InversePoint2D(float px, float py)
-		{
-			float a = this[0, 0], b = this[0, 1], c = this[1, 0], d = this[1, 1];
-			float det = a * d - b * c;
-			float dx = px - this[0, 3], dy = py - this[1, 3];
-			return new Vector2((d * dx - b * dy) / det, (a * dy - c * dx) / det);
-		}
 	}
 
 	public struct Color
@@ -112,8 +101,6 @@ namespace UnityEngine
 		public float a;
 
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-
-		public Color(float r, float g, float b) : this(r, g, b, 1) { }
 
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
 

@@ -212,29 +212,14 @@ namespace UnityEngine
 
 	public class MeshFilter : Component
 	{
-		Mesh current;
+		public Mesh mesh { get; set; }
 
-		public Mesh mesh
-		{
-			get { return current ?? (current = new Mesh()); }
-			set { current = value; }
-		}
-
-		public Mesh sharedMesh
-		{
-			get { return current; }
-			set { current = value; }
-		}
+		public Mesh sharedMesh { get { return mesh; } }
 	}
 
 	public static class Resources
 	{
 		// Assets are placeholders: a silent clip or a blank texture named by its path
-		public static Object Load(string path)
-		{
-			return new AudioClip { name = path };
-		}
-
 		public static T Load<T>(string path) where T : Object
 		{
 			if (typeof(T) == typeof(Texture2D))

@@ -11,14 +11,12 @@ namespace UnityEngine
 	{
 		public static void Log(object message) { PlayerLoop.Output(message == null ? "Null" : message.ToString()); }
 		public static void LogWarning(object message) { PlayerLoop.Output("Warning: " + message); }
-		public static void LogError(object message) { PlayerLoop.Output("Error: " + message); }
 	}
 
 	public static class Time
 	{
 		// simulated: each frame advances it by 1/60 s
 		public static float time { get; internal set; }
-		public static float deltaTime { get { return PlayerLoop.FrameTime; } }
 		public static int frameCount { get { return PlayerLoop.frameCount; } }
 	}
 
@@ -31,10 +29,7 @@ namespace UnityEngine
 	public enum KeyCode
 	{
 		None = 0,
-		Backspace = 8,
-		Return = 13,
 		Escape = 27,
-		Space = 32,
 		Alpha0 = 48,
 		Alpha1 = 49,
 		Alpha2 = 50,
@@ -113,11 +108,11 @@ namespace UnityEngine
 		public static string loadedLevelName { get; internal set; } = string.Empty;
 
 		// Levels load at the end of the frame; the host builds the scene
-		public static void LoadLevel(string name) { PlayerLoop.RequestLevel(name, false, 1); }
+		public static void LoadLevel(string name) { PlayerLoop.RequestLevel(name, false); }
 
-		public static AsyncOperation LoadLevelAsync(string levelName) { return PlayerLoop.RequestLevel(levelName, false, 2); }
+		public static AsyncOperation LoadLevelAsync(string levelName) { return PlayerLoop.RequestLevel(levelName, false); }
 
-		public static AsyncOperation LoadLevelAdditiveAsync(string levelName) { return PlayerLoop.RequestLevel(levelName, true, 2); }
+		public static AsyncOperation LoadLevelAdditiveAsync(string levelName) { return PlayerLoop.RequestLevel(levelName, true); }
 
 		public static void OpenURL(string url) { PlayerLoop.Output("[open url] " + url); }
 
@@ -129,22 +124,17 @@ namespace UnityEngine
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 
-		public string url { get; private set; }
 		public string text { get; private set; }
-		public string error { get; private set; }
-		public bool isDone { get { return true; } }
 
 		public WWW(string url)
 		{
-			this.url = url;
 			try
 			{
 				text = client.GetStringAsync(url).GetAwaiter().GetResult();
 			}
-			catch (Exception e)
+			catch (Exception)
 			{
 				text = string.Empty;
-				error = e.Message;
 			}
 		}
 
@@ -181,7 +171,6 @@ namespace UnityEngine
 				float t = Time.time - startedAt;
 				return loop && clip != null ? t % clip.length : t;
 			}
-			set { startedAt = Time.time - value; }
 		}
 
 		bool playing;

@@ -174,8 +174,6 @@ namespace UnityEngine
 		public static void Key(KeyCode key)
 		{
 			Input.keyDown = key;
-			if (key == KeyCode.Backspace)
-				GUI.typed += "\b";
 			Frame();
 		}
 
@@ -209,7 +207,7 @@ namespace UnityEngine
 			return behaviours.FindAll(b => b.started);
 		}
 
-		internal static AsyncOperation RequestLevel(string name, bool additive, int framesToLoad)
+		internal static AsyncOperation RequestLevel(string name, bool additive)
 		{
 			AsyncOperation op = new AsyncOperation { doneAtFrame = int.MaxValue };
 			levelRequests.Add(new KeyValuePair<string, AsyncOperation>(name, op));
@@ -285,7 +283,8 @@ namespace UnityEngine
 			co.done = true;
 		}
 
-		internal static object Send(MonoBehaviour b, string message, params object[] args)
+		// calls a message by name as Unity does (also the host's way in for the phone plug-in's UnitySendMessage)
+		public static object Send(MonoBehaviour b, string message, params object[] args)
 		{
 			MethodInfo method = Find(b.GetType(), message, args.Length);
 			if (method == null)

@@ -98,10 +98,8 @@ public class FiveReelSlotGame : PhantomGame {
 	private SlotMachineDenominations m_eDenomination = SlotMachineDenominations.PENNY;
 	private bool m_bUsingFreeSpinReelProbs;
 	private bool m_bPaybackOddsChangePending;
-	private bool m_bInitialised;
 	// The frame the game last took input (the case buttons answer only in such a frame)
 	private int m_iInputFrame = -1;
-	private bool m_bInputDisabledByEvent;
 	private float m_fPaylinesChangedTime;
 	private bool[] m_bReelLanded;
 	// How far each reel had travelled when the spin started
@@ -179,8 +177,6 @@ public class FiveReelSlotGame : PhantomGame {
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.INSERT_MONEY, HandleInsertMoneyEvent);
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.DO_CASHOUT, HandleDoCashoutEvent);
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.LOAD_SPECIAL_DATA, HandleLoadSpecialDataEvent);
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.ENABLE_INPUT, HandleEnableInputEvent);
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.DISABLE_INPUT, HandleDisableInputEvent);
 	}
 
 	/// <summary>
@@ -188,35 +184,25 @@ public class FiveReelSlotGame : PhantomGame {
 	/// </summary>
 	public virtual void Start() {
 		Init();
-		m_bInitialised = true;
 		SetGameState((m_iCredits > 0 || m_bTournamentMode) ? GameStates.PLACING_BETS : GameStates.INSERTING_MONEY);
 		SlotEventDispatcher.Broadcast(new SlotEventFinishedLoading());
 	}
 
 	/// <summary>
-	/// A game with no controller on its object takes its input and updates itself; otherwise the controller
-	/// drives it (HandleInput, UpdateGame).
+	/// The controller on the game's object drives it (HandleInput, UpdateGame); a game may add its own update here.
 	/// </summary>
 	public virtual void Update() {
-		if (GetComponent<GameController>() == null) {
-			HandleInput();
-			UpdateGame();
-		}
 	}
 
 	protected void OnGUI() {
-		if (m_bInitialised) {
-			bInputDisabled = m_bInputDisabledByEvent || m_iInputFrame != Time.frameCount;
-			Draw();
-		}
+		bInputDisabled = m_iInputFrame != Time.frameCount;
+		Draw();
 	}
 
 	protected void OnDestroy() {
 		SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.INSERT_MONEY, HandleInsertMoneyEvent);
 		SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.DO_CASHOUT, HandleDoCashoutEvent);
 		SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.LOAD_SPECIAL_DATA, HandleLoadSpecialDataEvent);
-		SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.ENABLE_INPUT, HandleEnableInputEvent);
-		SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.DISABLE_INPUT, HandleDisableInputEvent);
 	}
 
 	#endregion MonoBehaviour functions
@@ -340,9 +326,6 @@ public class FiveReelSlotGame : PhantomGame {
 		if (caseButtonsDrawable == null && caseButtonsTexture != null) {
 			caseButtonsDrawable = new PhantomTexture(caseButtonsTexture, caseButtonsTexture.width, caseButtonsTexture.height);
 		}
-		if (paylineRenderer == null) {
-			paylineRenderer = new PaylineRenderer();
-		}
 	}
 
 	/// <summary>
@@ -391,9 +374,6 @@ public class FiveReelSlotGame : PhantomGame {
 	/// </summary>
 	public override void HandleInput() {
 		m_iInputFrame = Time.frameCount;
-		if (!m_bInitialised || m_bInputDisabledByEvent) {
-			return;
-		}
 		if (m_eRenderState == RenderStates.SHOWING_PAYCHARTS) {
 			if (Input.GetMouseButtonUp(0)) {
 				PhantomPoint p = PhantomUtil.GetCurrentMouseCoord();
@@ -434,7 +414,7 @@ public class FiveReelSlotGame : PhantomGame {
 	/// One update of the game: reels, symbols, and the state machine of the spin.
 	/// </summary>
 	public override void UpdateGame() {
-		if (!m_bInitialised || isPaused) {
+		if (isPaused) {
 			return;
 		}
 		if (m_bShowingSolidPaylines && PhantomUtil.PhantomGetTimeMS() - m_fPaylinesChangedTime > SOLID_PAYLINES_TIME_MS) {
@@ -551,7 +531,7 @@ public class FiveReelSlotGame : PhantomGame {
 		}
 		bDreamWorld = newDreamworld;
 		SlotEventDispatcher.Broadcast(new SlotEventChangePaybackOdds(bDreamWorld));
-		if (m_bInitialised && m_eGameState != GameStates.PLACING_BETS && m_eGameState != GameStates.INSERTING_MONEY) {
+		if (m_eGameState != GameStates.PLACING_BETS && m_eGameState != GameStates.INSERTING_MONEY) {
 			m_bPaybackOddsChangePending = true;
 		}
 		else {
@@ -577,9 +557,6 @@ public class FiveReelSlotGame : PhantomGame {
 			if (m_eGameState == GameStates.INSERTING_MONEY) {
 				SetGameState(GameStates.PLACING_BETS);
 			}
-		}
-		else if (m_iCredits == 0 && m_eGameState == GameStates.PLACING_BETS) {
-			SetGameState(GameStates.INSERTING_MONEY);
 		}
 	}
 
@@ -670,14 +647,6 @@ public class FiveReelSlotGame : PhantomGame {
 
 	private void HandleDoCashoutEvent(SlotEvent e) {
 		CashOut(true);
-	}
-
-	private void HandleEnableInputEvent(SlotEvent e) {
-		m_bInputDisabledByEvent = false;
-	}
-
-	private void HandleDisableInputEvent(SlotEvent e) {
-		m_bInputDisabledByEvent = true;
 	}
 
 	// Asks for money: a money controller may put some in (and veto the game's own "Insert Money", shown anyway
@@ -1200,12 +1169,7 @@ public class FiveReelSlotGame : PhantomGame {
 		SetPaidAmount(iPaid);
 		m_bPayoutCounting = false;
 		SetCreditCounterLoopToStop();
-		if (m_bPayingIntoFreeSpinTotal) {
-			for (int i = 0; i < currentWinningLines.Size(); ++i) {
-				m_FreeSpinsBonus.m_SavedBonusWinnings.PushBack(currentWinningLines[i].Clone());
-			}
-		}
-		else {
+		if (!m_bPayingIntoFreeSpinTotal) {
 			bool bFreeSpinTotal = task == m_FreeSpinTotalTask;
 			SlotEventDispatcher.Broadcast(new SlotEventPayout(iPaid, m_iPaylinesBetCount * m_iBetPerLine, (int)m_eDenomination, bDreamWorld,
 				m_bDoingFreeSpins || bFreeSpinTotal, !bFreeSpinTotal && PaidForSpin()));
@@ -1270,25 +1234,10 @@ public class FiveReelSlotGame : PhantomGame {
 	#region Bonus rounds and free spins
 
 	/// <summary>
-	/// Queues the bonuses the landed reels trigger before the spin pays: free spins for three or more free spin
-	/// symbols (5 for three, 5 more for each one beyond), a bonus round for three or more bonus symbols.
+	/// Queues the bonuses the landed reels trigger before the spin pays: a bonus round for three or more bonus
+	/// symbols (the games that have free spins queue them themselves).
 	/// </summary>
 	protected virtual void AddPrePayBonusRoundsToQueue(PhantomArrayList<BonusInformation> pQueue) {
-		int iFreeSpinSymbol = GetFreeSpinSymbol();
-		if (!m_bDoingFreeSpins && iFreeSpinSymbol >= 0) {
-			int iCount = GetTotalNumberOfSymbolsOnReels(iFreeSpinSymbol);
-			if (iCount >= 3) {
-				BonusInformation freeSpins = new BonusInformation();
-				freeSpins.eTaskType = BonusRoundTasks.FREE_SPINS;
-				freeSpins.iUniqueID = iFreeSpinSymbol;
-				freeSpins.iFreeSpinCount = 5 * (iCount - 2);
-				freeSpins.m_bUsePayoutTaskQueue = true;
-				freeSpins.bNeedsToShowPaylineInfo = true;
-				freeSpins.fTimeToShowTriggered = TimeToShowFreeSpinsTriggered();
-				freeSpins.line = GetTriggeredFeatureLineInfo(iFreeSpinSymbol);
-				AddBonusToQueue(freeSpins, pQueue);
-			}
-		}
 		int iBonusSymbol = GetBonusSymbol();
 		if (iBonusSymbol >= 0 && GetTotalNumberOfSymbolsOnReels(iBonusSymbol) >= 3) {
 			BonusInformation bonus = new BonusInformation();
@@ -1508,7 +1457,6 @@ public class FiveReelSlotGame : PhantomGame {
 			m_bDoingFreeSpins = true;
 			m_FreeSpinsBonus = freeSpins;
 			m_i64FreeSpinWinAmount = 0;
-			freeSpins.m_SavedBonusWinnings.Clear();
 			InitFreeSpinReelProbs();
 			if (m_pFreeSpinMusic != null) {
 				m_pFreeSpinMusic.Loop();
@@ -1599,7 +1547,7 @@ public class FiveReelSlotGame : PhantomGame {
 	/// </summary>
 	public virtual WinningLineInfo GetTriggeredFeatureLineInfo(int triggeringSymbol) {
 		WinningLineInfo line = new WinningLineInfo(WinningLineTypes.SPECIFIC_SYMBOLS, -1, 0, m_i64BonusWinAmount, triggeringSymbol,
-			triggeringSymbol == GetFreeSpinSymbol() ? "Free Spins" : "Bonus", SlotUtilityFunctions.GetBonusPayboxColor(m_eSlotType));
+			"Bonus", SlotUtilityFunctions.GetBonusPayboxColor(m_eSlotType));
 		for (int i = 0; i < m_iNumberOfReels; ++i) {
 			for (int j = 1; j <= SlotUtilityFunctions.GetSlotRowCount(m_eSlotType); ++j) {
 				if (GetSymbolImageIndex(i, j) == triggeringSymbol) {
@@ -1639,12 +1587,9 @@ public class FiveReelSlotGame : PhantomGame {
 	#region Symbols
 
 	public virtual int GetNumberOfSymbolsOnReel(int reel, int symbolType, bool bCountWild) {
-		int iCount = 0;
-		for (int j = 1; j <= SlotUtilityFunctions.GetSlotRowCount(m_eSlotType); ++j) {
-			int s = GetSymbolImageIndex(reel, j);
-			if (s == symbolType || (bCountWild && s == GetWildSymbol() && s >= 0)) {
-				++iCount;
-			}
+		int iCount = slotReels[reel].GetSymbolCountOnReel(symbolType);
+		if (bCountWild && GetWildSymbol() >= 0 && GetWildSymbol() != symbolType) {
+			iCount += slotReels[reel].GetSymbolCountOnReel(GetWildSymbol());
 		}
 		return iCount;
 	}

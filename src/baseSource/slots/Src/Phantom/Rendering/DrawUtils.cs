@@ -76,8 +76,7 @@ public class DrawUtils
 	public static void DrawTexture(Texture tex, PhantomRect rDest, PhantomRect rSource, RenderTransform transform)
 	{
 		if (transform == null) {
-			DrawTexture(tex, rDest, rSource, new PhantomColor(1.0f, 1.0f, 1.0f, 1.0f), 0.0f, false, false);
-			return;
+			transform = new RenderTransform();
 		}
 		float fW = rDest.w * transform.globalScale * transform.xScale;
 		float fH = rDest.h * transform.globalScale * transform.yScale;

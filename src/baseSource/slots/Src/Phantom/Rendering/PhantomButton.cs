@@ -11,8 +11,6 @@ public class PhantomButton
 
 	public HandleButtonEvent buttonEventHandler;
 
-	// the eventID of the event handed to the handler: the button was released
-	private const int iReleasedEventID = 1;
 
 	protected PhantomRect drawRect;
 	protected PhantomRect hitRect;
@@ -82,7 +80,6 @@ public class PhantomButton
 				PlaySound(pReleaseSound);
 				if (buttonEventHandler != null) {
 					ButtonEvent e = new ButtonEvent();
-					e.eventID = iReleasedEventID;
 					e.p = mouse;
 					buttonEventHandler(e);
 				}

@@ -20,13 +20,11 @@ public class PhantomParticleEmitter
 	public float fMaxXVel;
 	public float fMinYVel;
 	public float fMaxYVel;
-	public float fXAcceleration;
 	public float fYAcceleration;
 	public float fWidth;
 	public float fHeight;
 	public float fStartScale;
 	public float fEndScale;
-	public float fStartFade;
 	public float fEndFade;
 	public float fStartRotationRange;	// particles start turned up to this many degrees either way
 	public float fMinRotateRate;		// degrees a second
@@ -34,8 +32,6 @@ public class PhantomParticleEmitter
 	public bool bWavy;
 	public float fAmplitude;
 	public float fPeriod;
-	public PhantomColor startColor;
-	public PhantomColor endColor;
 
 	protected PhantomArrayList<PhantomUnityParticle> particles;
 	protected int iEmission;			// counts the emissions started; a new one ends the one before
@@ -44,12 +40,11 @@ public class PhantomParticleEmitter
 	{
 		strName = name;
 		texture = tex;
-		iTileFrames = tileFrames > 0 ? tileFrames : 1;
+		iTileFrames = tileFrames;
 		particles = new PhantomArrayList<PhantomUnityParticle>();
 		iEmission = 0;
 		fStartScale = fEndScale = 1.0f;
-		fStartFade = fEndFade = 1.0f;
-		startColor = endColor = new PhantomColor(1.0f, 1.0f, 1.0f, 1.0f);
+		fEndFade = 1.0f;
 	}
 
 	// A coroutine: emits fParticlesPerSecond particles (one at once) until fEmitTime has passed
@@ -89,8 +84,8 @@ public class PhantomParticleEmitter
 			PhantomUnityParticle particle = particles[i];
 			float fW = particle.width * particle.scale;
 			float fH = particle.height * particle.scale;
-			PhantomRect dest = new PhantomRect(particle.position.x + particle.offset.x - fW / 2.0f,
-				particle.position.y + particle.offset.y - fH / 2.0f, fW, fH);
+			PhantomRect dest = PhantomUtil.CreateRectFromCenterCoord(particle.position.x + particle.offset.x,
+				particle.position.y + particle.offset.y, fW, fH);
 			PhantomRect source = new PhantomRect(0.0f, 0.0f, 1.0f, 1.0f);
 			if (particle.bUsesTilemap) {
 				source = new PhantomRect(particle.tilemapFrameSize.w * particle.tilemapCurrentFrame, 0.0f, particle.tilemapFrameSize.w, 1.0f);
@@ -130,7 +125,6 @@ public class PhantomParticleEmitter
 		particle.offset = new PhantomPoint(0.0f, 0.0f);
 		particle.xVel = Random.Range(fMinXVel, fMaxXVel);
 		particle.yVel = Random.Range(fMinYVel, fMaxYVel);
-		particle.xAcceleration = fXAcceleration;
 		particle.yAcceleration = fYAcceleration;
 		particle.localXAccel = 0.0f;
 		particle.localYAccel = 0.0f;
@@ -140,12 +134,9 @@ public class PhantomParticleEmitter
 		particle.startScale = fStartScale;
 		particle.endScale = fEndScale;
 		particle.scale = fStartScale;
-		particle.startFade = fStartFade;
+		particle.startFade = particle.fade = 1.0f;
 		particle.endFade = fEndFade;
-		particle.fade = fStartFade;
-		particle.startColor = startColor;
-		particle.endColor = endColor;
-		particle.color = startColor;
+		particle.startColor = particle.endColor = particle.color = new PhantomColor(1.0f, 1.0f, 1.0f, 1.0f);
 
 		particle.bMatchRotationToDirection = false;
 		particle.startRotation = Random.Range(-fStartRotationRange, fStartRotationRange);

@@ -8,7 +8,7 @@ using UnityEngine;
 public class PhantomSample
 {
 	// Keeps a sound's fade-out going with the game's frames
-	public class Fader : MonoBehaviour
+	private class Fader : MonoBehaviour
 	{
 		public bool bFadingOut;
 		public float fStartTime;
@@ -41,7 +41,7 @@ public class PhantomSample
 	private const int iDefaultFadeSteps = 8;
 
 	protected AudioSource audioSource;
-	protected Fader fader;
+	private Fader fader;
 
 	public PhantomSample()
 	{
@@ -86,7 +86,7 @@ public class PhantomSample
 		fader.bFadingOut = true;
 		fader.fStartTime = PhantomUtil.PhantomGetTimeMS() + fDelay;
 		fader.fDuration = fDuration;
-		fader.iSteps = iSteps > 0 ? iSteps : 1;
+		fader.iSteps = iSteps;
 		fader.fStartVolume = audioSource.volume;
 	}
 

@@ -106,9 +106,6 @@ public class PhantomSprite
 				++i;
 			}
 		}
-		if (text != null) {
-			text.Update();
-		}
 	}
 
 	// Draws nothing while fully faded out
@@ -163,9 +160,6 @@ public class PhantomSprite
 	public void SetCurrentTile(int tile)
 	{
 		iCurrentTile = tile;
-		if (animatingTileMap != null) {
-			animatingTileMap.SetCurrentFrame(tile);
-		}
 	}
 
 	public void SetText(string text)

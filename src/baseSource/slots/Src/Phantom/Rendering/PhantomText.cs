@@ -96,35 +96,25 @@ public class PhantomText
 	public void Draw(RenderTransform transform)
 	{
 		Update();
-		PhantomColor drawColor = color;
-		float fXScale = 1.0f;
-		float fYScale = 1.0f;
-		float fRotate = 0.0f;
-		if (transform != null) {
-			drawColor = new PhantomColor(color.r * transform.color.r, color.g * transform.color.g,
-				color.b * transform.color.b, color.a * transform.color.a);
-			fXScale = transform.globalScale * transform.xScale;
-			fYScale = transform.globalScale * transform.yScale;
-			fRotate = transform.rotate;
+		if (transform == null) {
+			transform = new RenderTransform();
 		}
-		float fRad = fRotate * Mathf.PI / 180.0f;
+		PhantomColor drawColor = new PhantomColor(color.r * transform.color.r, color.g * transform.color.g,
+			color.b * transform.color.b, color.a * transform.color.a);
+		float fXScale = transform.globalScale * transform.xScale;
+		float fYScale = transform.globalScale * transform.yScale;
+		PhantomPoint pivot = new PhantomPoint(anchor.x * Screen.width, anchor.y * Screen.height);
 		for (int i = 0; i < glyphRects.Size(); ++i) {
 			PhantomRect r = glyphRects[i];
-			float fW = r.w * fXScale;
-			float fH = r.h * fYScale;
 			// the glyph's middle, scaled away from the anchor and turned around it (in pixels, to keep the shape)
-			float fMidX = (anchor.x + (r.x + r.w / 2.0f - anchor.x) * fXScale) * Screen.width;
-			float fMidY = (anchor.y + (r.y + r.h / 2.0f - anchor.y) * fYScale) * Screen.height;
-			if (fRotate != 0.0f) {
-				float fAnchorX = anchor.x * Screen.width;
-				float fAnchorY = anchor.y * Screen.height;
-				float fDX = fMidX - fAnchorX;
-				float fDY = fMidY - fAnchorY;
-				fMidX = fAnchorX + fDX * Mathf.Cos(fRad) - fDY * Mathf.Sin(fRad);
-				fMidY = fAnchorY + fDX * Mathf.Sin(fRad) + fDY * Mathf.Cos(fRad);
+			PhantomPoint c = r.Center();
+			PhantomPoint mid = new PhantomPoint((anchor.x + (c.x - anchor.x) * fXScale) * Screen.width,
+				(anchor.y + (c.y - anchor.y) * fYScale) * Screen.height);
+			if (transform.rotate != 0.0f) {
+				mid = mid.RotateAroundPoint(pivot, transform.rotate * Mathf.PI / 180.0f);
 			}
-			PhantomRect dest = new PhantomRect(fMidX / Screen.width - fW / 2.0f, fMidY / Screen.height - fH / 2.0f, fW, fH);
-			DrawUtils.DrawTexture(font.GetFontTexture(), dest, glyphUVRects[i], drawColor, fRotate, false, false);
+			DrawUtils.DrawTexture(font.GetFontTexture(), PhantomUtil.CreateRectFromCenterCoord(mid.x / Screen.width, mid.y / Screen.height,
+				r.w * fXScale, r.h * fYScale), glyphUVRects[i], drawColor, transform.rotate, false, false);
 		}
 	}
 

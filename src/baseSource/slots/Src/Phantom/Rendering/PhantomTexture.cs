@@ -12,10 +12,8 @@ public class PhantomTexture
 
 	// Drawn at its own size in pixels
 	public PhantomTexture(Texture2D tex)
+		: this(tex, tex.width, tex.height)
 	{
-		texture = tex;
-		fDrawWidth = tex.width / 1024.0f;
-		fDrawHeight = tex.height / 768.0f;
 	}
 
 	public PhantomTexture(Texture2D tex, float drawWidth, float drawHeight)
@@ -32,7 +30,7 @@ public class PhantomTexture
 
 	public void DrawMid(float x, float y, RenderTransform rt)
 	{
-		Draw(new PhantomRect(x - fDrawWidth / 2.0f, y - fDrawHeight / 2.0f, fDrawWidth, fDrawHeight), rt);
+		Draw(PhantomUtil.CreateRectFromCenterCoord(x, y, fDrawWidth, fDrawHeight), rt);
 	}
 
 	public void DrawMid(PhantomPoint p, RenderTransform rt)
@@ -71,7 +69,7 @@ public class PhantomTexture
 			}
 			float fMidX = (fLeftX + fRightX) / 2.0f;
 			float fMidY = (fLeftY + fRightY) / 2.0f;
-			PhantomRect rQuad = new PhantomRect((fMidX - fLength / 2.0f) / Screen.width, (fMidY - fThickness / 2.0f) / Screen.height,
+			PhantomRect rQuad = PhantomUtil.CreateRectFromCenterCoord(fMidX / Screen.width, fMidY / Screen.height,
 				fLength / Screen.width, fThickness / Screen.height);
 			float fAngle = Mathf.Atan2(fRightY - fLeftY, fRightX - fLeftX) * 180.0f / Mathf.PI;
 			DrawUtils.DrawTexture(texture, rQuad, new PhantomRect(0.0f, 0.0f, 1.0f, 1.0f), color, fAngle, false, false);
