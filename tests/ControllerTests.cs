@@ -109,6 +109,7 @@ public class ControllerTests : WithServer
 		PlayerLoop.Frame();
 		Assert.Contains("[device] ad shown", output);
 		Assert.True(Shown("This game is ad-supported. Ads will be shown every 50 spins."));
+		Assert.True(PlayerLoop.LastFrameDraws.FindIndex(d => d.texture == "purchaseBackground") > PlayerLoop.LastFrameDraws.FindIndex(d => d.texture == "reelPlateTexture"));	// over the game
 		int start = output.Count;
 		Spin();
 		Assert.DoesNotContain(output.Skip(start), line => line.StartsWith("[event] SPIN_STARTED"));
@@ -171,6 +172,7 @@ public class ControllerTests : WithServer
 		Assert.True(score > 0);
 		Assert.True(Shown("Spins Remaining 0") && Shown(score.ToString()));
 		Assert.Equal(500, PersistentData.getBankroll());
+		Assert.All(output.Where(line => line.StartsWith("[event] PAYOUT")), line => Assert.Contains("bDreamWorldOdds=False", line));	// the game scene's odds
 
 		PlayerLoop.Click(512, 443);
 		PlayerLoop.Wait(0.1f);

@@ -117,6 +117,7 @@ public class SpiritWolfTests
 		int total = int.Parse(output[ended].Split(' ')[2].Substring("creditsPaid=".Length));
 		Assert.Single(output.GetRange(first, ended - first), line => line.StartsWith("[event] PAYOUT"));
 		Assert.Equal(total, (int)SlotScene.Field(game, "m_iWinAmount"));
+		Assert.Equal(0, (int)SlotScene.Field(game, "m_i64FreeSpinWinAmount"));	// the next free spins count from nothing
 		Assert.Equal(credits + total, (int)SlotScene.Field(game, "m_iCredits"));
 		Assert.Equal(normalStrips, reels.Select(r => r.iReelStrip));
 		Assert.All((int[])SlotScene.Field(game, "m_iLinkedReels"), link => Assert.Equal(-1, link));

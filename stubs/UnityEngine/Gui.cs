@@ -73,6 +73,7 @@ namespace UnityEngine
 		public static GUISkin skin { get; set; }
 		public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
 		public static bool enabled { get; set; } = true;
+		public static int depth { get; set; }
 
 		internal static void EndFrame()
 		{
@@ -87,6 +88,7 @@ namespace UnityEngine
 			matrix = Matrix4x4.identity;
 			skin = null;
 			enabled = true;
+			depth = 0;
 			offsets.Clear();
 			clip = null;
 		}

@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -138,15 +139,20 @@ namespace UnityEngine
 			GUI.clicked = Input.buttonUp;
 			GUI.clickUsed = false;
 			GUI.controlCount = 0;
+			// each script's GUI lies at the GUI.depth it set: a higher depth is drawn first, under the lower ones;
+			// what was drawn before the GUI pass lies under all of it
+			List<int> depths = Enumerable.Repeat(int.MaxValue, GUI.draws.Count).ToList();
 			foreach (MonoBehaviour b in Live())
 			{
 				GUI.BeginPass();
 				GUILayout.Reset();
 				Send(b, "OnGUI");
+				while (depths.Count < GUI.draws.Count)
+					depths.Add(GUI.depth);
 			}
 			GUI.typed = string.Empty;
 			GUI.EndFrame();
-			LastFrameDraws = new List<DrawRecord>(GUI.draws);
+			LastFrameDraws = GUI.draws.Select((draw, i) => new { draw, depth = depths[i] }).OrderByDescending(d => d.depth).Select(d => d.draw).ToList();
 			LoadRequestedLevels();
 			Input.buttonDown = Input.buttonUp = false;
 			Input.keyDown = KeyCode.None;

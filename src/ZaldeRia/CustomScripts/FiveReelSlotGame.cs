@@ -195,6 +195,7 @@ public class FiveReelSlotGame : PhantomGame {
 	}
 
 	protected void OnGUI() {
+		GUI.depth = 1;	// the game lies under the other scripts' GUI (the controller's prompts)
 		bInputDisabled = m_iInputFrame != Time.frameCount;
 		Draw();
 	}
@@ -547,11 +548,12 @@ public class FiveReelSlotGame : PhantomGame {
 	}
 
 	/// <summary>
-	/// In tournament mode the game takes no money: spins cost no credits and the credits are the winnings.
+	/// In tournament mode the game takes no money: spins cost no credits, the credits are the winnings and the odds are the normal ones.
 	/// </summary>
 	public void SetTournamentMode(bool tournamentMode) {
 		m_bTournamentMode = tournamentMode;
 		if (m_bTournamentMode) {
+			SetDreamworld(false);
 			m_iCredits = 0;
 			m_iWinAmount = 0;
 			if (m_eGameState == GameStates.INSERTING_MONEY) {
@@ -1201,6 +1203,7 @@ public class FiveReelSlotGame : PhantomGame {
 		else if (task == m_FreeSpinTotalTask) {
 			m_FreeSpinTotalTask = null;
 			SlotEventDispatcher.Broadcast(new SlotEventFreeSpinsEnded(task.line.creditsWon, (int)m_eDenomination, bDreamWorld, task.iUniqueID));
+			m_i64FreeSpinWinAmount = 0;	// paid: the next free spins count from nothing, whatever a game's reset does
 			ResetFreeSpinSpecificVariables();
 		}
 		RunNextTask();
