@@ -138,10 +138,12 @@ public class MenuTests : WithServer
 		Program.Run("load Options");
 		Assert.False(Drawn("button", "optionsSkin[0]"));	// name unchanged: no button
 		PlayerLoop.Click(260, 250);
+		foreach (char erased in "Player" + user.Id)
+			PlayerLoop.Key(KeyCode.Backspace);
 		PlayerLoop.Type("Wolf");
 		PlayerLoop.Click(260, 320);
 		PlayerLoop.Frame();
-		Assert.Equal("Player" + user.Id + "Wolf", user.Username);
+		Assert.Equal("Wolf", user.Username);
 		Assert.Equal(user.Username, PlayerPrefs.GetString("username"));
 		PlayerLoop.Click(780, 700);
 		Assert.Contains("[open url] http://www.slotstudio.example/support/contact-us/", output);

@@ -157,12 +157,14 @@ namespace UnityEngine
 			Record("texture", null, null, image, position, new Rect(0, 0, 1, 1), Color.white);
 		}
 
-		// a click focuses the field; the host's typed text goes into the focused field
+		// a click focuses the field; the host's typed text goes into the focused field, Backspace erases its last character
 		public static string TextField(Rect position, string text, int maxLength)
 		{
 			int id = controlCount++;
 			if (Hit(position))
 				focusedControl = id;
+			if (focusedControl == id && Input.keyDown == KeyCode.Backspace && text.Length > 0)
+				text = text.Substring(0, text.Length - 1);
 			if (focusedControl == id && typed.Length > 0)
 			{
 				foreach (char ch in typed)

@@ -29,6 +29,7 @@ namespace UnityEngine
 	public enum KeyCode
 	{
 		None = 0,
+		Backspace = 8,
 		Escape = 27,
 		Alpha0 = 48,
 		Alpha1 = 49,
