@@ -8,7 +8,8 @@ using UnityEngine;
 
 public class Device
 {
-	// set only by tests: what the phone's launcher would hand the game
+	// what the phone's launcher would hand the game: set by the example host from SPIRITWOLF_AUTORUN and
+	// SPIRITWOLF_TOURNAMENT_ID, and by tests
 	public static bool autoRunFlag;
 	public static int autoTournamentId;
 
