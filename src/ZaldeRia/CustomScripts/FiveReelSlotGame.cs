@@ -1459,7 +1459,6 @@ public class FiveReelSlotGame : PhantomGame {
 		if (!m_bDoingFreeSpins) {
 			m_bDoingFreeSpins = true;
 			m_FreeSpinsBonus = freeSpins;
-			m_i64FreeSpinWinAmount = 0;
 			InitFreeSpinReelProbs();
 			if (m_pFreeSpinMusic != null) {
 				m_pFreeSpinMusic.Loop();
@@ -1518,11 +1517,10 @@ public class FiveReelSlotGame : PhantomGame {
 	}
 
 	/// <summary>
-	/// The free spins are over and paid: their count and total start again from nothing.
+	/// The free spins are over and paid (their total is cleared before this): their count starts again from nothing.
 	/// </summary>
 	public virtual void ResetFreeSpinSpecificVariables() {
 		m_iNumberOfFreeSpins = 0;
-		m_i64FreeSpinWinAmount = 0;
 	}
 
 	/// <summary>
