@@ -36,16 +36,28 @@ public static class Program
 		{
 			case "click":
 				string[] xy = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-				PlayerLoop.Click(float.Parse(xy[0]), float.Parse(xy[1]));
+				float x, y;
+				if (xy.Length < 2 || !float.TryParse(xy[0], out x) || !float.TryParse(xy[1], out y))
+					Console.WriteLine("usage: click X Y");
+				else
+					PlayerLoop.Click(x, y);
 				break;
 			case "key":
-				PlayerLoop.Key((KeyCode)Enum.Parse(typeof(KeyCode), rest));
+				KeyCode keyCode;
+				if (Enum.TryParse(rest, out keyCode))
+					PlayerLoop.Key(keyCode);
+				else
+					Console.WriteLine("unknown key: " + rest);
 				break;
 			case "type":
 				PlayerLoop.Type(rest);
 				break;
 			case "wait":
-				PlayerLoop.Wait(float.Parse(rest));
+				float seconds;
+				if (float.TryParse(rest, out seconds))
+					PlayerLoop.Wait(seconds);
+				else
+					Console.WriteLine("usage: wait SECONDS");
 				break;
 			case "screen":
 				Console.WriteLine("-- screen at " + UnityEngine.Time.time.ToString("0.00") + " s --");
@@ -61,7 +73,10 @@ public static class Program
 			// a message from the phone plug-in (UnitySendMessage): OBJECT METHOD DATA
 			case "send":
 				string[] message = rest.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
-				Send(message[0], message[1], message.Length > 2 ? message[2] : string.Empty);
+				if (message.Length < 2)
+					Console.WriteLine("usage: send OBJECT METHOD [DATA]");
+				else
+					Send(message[0], message[1], message.Length > 2 ? message[2] : string.Empty);
 				break;
 			// the app going to the background and back (OnApplicationPause)
 			case "pause":
