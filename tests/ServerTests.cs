@@ -56,4 +56,38 @@ public class ServerTests : WithServer
 		Assert.Equal(1500, PersistentData.getBankroll());
 		Assert.Equal(500, PersistentData.getBankDelta());
 	}
+
+	[Fact]
+	public void AChangeMadeWhileASyncIsInFlightIsKeptAndSentWithTheNextSync()
+	{
+		User user = Register(1000);
+		user.Stars = 100;
+		PersistentData.addBankroll(500);
+		PersistentData.addStars(20);
+		IEnumerator bankroll = PersistentData.trySyncBankroll(), stars = PersistentData.trySyncStars();
+		bankroll.MoveNext();	// each has its challenge; the signed request is still to come
+		stars.MoveNext();
+		PersistentData.subtractBankroll(200);
+		PersistentData.addStars(5);
+		Run(bankroll);
+		Run(stars);
+		Assert.Equal(1500, user.Bankroll);
+		Assert.Equal(1300, PersistentData.getBankroll());
+		Assert.Equal(120, user.Stars);
+		Assert.Equal(125, PersistentData.getStars());
+		Run(PersistentData.trySyncBankroll());
+		Run(PersistentData.trySyncStars());
+		Assert.Equal(1300, user.Bankroll);
+		Assert.Equal(125, user.Stars);
+		Assert.Equal(0, PersistentData.getBankDelta() + PersistentData.getStarsDelta());
+	}
+
+	[Fact]
+	public void ConvertingWinningsToStarsWithNoConnectionStillCallsBack()
+	{
+		bool called = false;
+		server.Stop();
+		Run(PersistentData.tryConvertStars(() => called = true));
+		Assert.True(called);
+	}
 }

@@ -82,9 +82,9 @@ public class PersistentData
         yield return www2;
         jo = new JSONObject(www2.text);
         if (jo.getString("status").Equals("ok")) {
-          setBankDelta(0);
-          long updated = (long)jo.getULong("bankroll");
-          setBankroll(updated);
+          setBankDelta(getBankDelta() - delta);
+          long updated = (long)jo.getULong("bankroll") + getBankDelta();
+          setBankroll(Math.Max(0, updated));
         }
       }
     }
@@ -159,9 +159,9 @@ public class PersistentData
       yield return www2;
       jo = new JSONObject(www2.text);
       if (jo.getString("status").Equals("ok")) {
-        setStarsDelta(0);
-        long updated = (long)jo.getULong("stars");
-        setStars(updated);
+        setStarsDelta(getStarsDelta() - delta);
+        long updated = (long)jo.getULong("stars") + getStarsDelta();
+        setStars(Math.Max(0, updated));
       }
     }
   }
@@ -196,8 +196,8 @@ public class PersistentData
         long bankroll = (long)jo.getULong("bankroll");
         setBankroll(bankroll);
       }
-
-      cb();
     }
+
+    cb();
   }
 }
