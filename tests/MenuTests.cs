@@ -78,6 +78,21 @@ public class MenuTests : WithServer
 	}
 
 	[Fact]
+	public void SetupKeepsTheAccountWhenTheServerFailsToAnswerItsAccountInfoOnce()
+	{
+		User user = Register(2500);
+		GameData.server = server.Url + "/down";	// the requests reach the server and answer 404
+		int from = output.Count;
+		Scenes.Start("Setup");
+		SlotScene.WaitFor(output, "WWW returned", from);
+		GameData.server = server.Url;
+		PlayerLoop.Wait(0.1f);
+		Assert.Single(server.Users);
+		Assert.Equal(user.Id.ToString(), PlayerPrefs.GetString("userId"));
+		Assert.True(Drawn("button", "menuSkin[2]"));	// the no-connection prompt
+	}
+
+	[Fact]
 	public void SetupWithTheAutoRunFlagAndATournamentStartsTheGameInTournamentMode()
 	{
 		Device.autoRunFlag = true;

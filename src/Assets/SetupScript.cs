@@ -169,6 +169,12 @@ public class SetupScript : MonoBehaviour {
 
 			accountLoaded = true;
 		}
+		else if (j.getObject("success") == null) {
+			// no answer (the request failed): keep the account and go on as with no connection
+			Debug.Log ("setting mode to promptNoConnection");
+			mode = SetupMode.promptNoConnection;
+			yield break;
+		}
 		else {
 			accountLoaded = false;
 		}
