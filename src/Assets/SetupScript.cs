@@ -119,6 +119,13 @@ public class SetupScript : MonoBehaviour {
 		UInt64 playerId = (UInt64) j.getULong("userId");
 		string username = j.getString("username");
 		string newSecret = j.getString("secret");
+
+		if (playerId == 0) {
+			// no account in the answer (the request failed): store nothing and go on as with no connection
+			Debug.Log ("setting mode to promptNoConnection");
+			mode = SetupMode.promptNoConnection;
+			yield break;
+		}
 		
 		PlayerPrefs.SetString("userId", playerId.ToString());
 		PlayerPrefs.SetString("secret", newSecret);
