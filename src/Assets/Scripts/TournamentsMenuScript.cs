@@ -272,10 +272,12 @@ public class TournamentsMenuScript : MonoBehaviour
 
 	private void renderEndedPopup(int windowId)
 	{
+		int timeElapsed = (int) Time.time - timeLoaded;
+
 		GUI.Label(new Rect(178,90,506,80), selectedTournament.game);	
 		GUI.Label(new Rect(284,320,100,50), selectedTournament.entries.ToString());
 
-		if (selectedTournament.timeRemaining < 0)
+		if (selectedTournament.timeRemaining - timeElapsed < 0)
 		{
 			GUI.Label(new Rect(284,370,100,50), yourPlace);
 			GUI.Label(new Rect(615,320,190,50), totalWinnings);
