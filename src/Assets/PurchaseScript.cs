@@ -88,8 +88,6 @@ public class PurchaseScript {
 				if (GUI.Button(new Rect(220, 480, 184, 60), String.Empty, purchaseSkin.customStyles[9])) {
 					AudioSource.PlayClipAtPoint(buttonClick, Camera.main.transform.position);
 					if (Device.hasNetworkConnection()) {
-						AudioSource.PlayClipAtPoint (buttonClick, Camera.main.transform.position);
-						
 						PersistentData.subtractStars (POINTS_PER_GAME);
 						parent.StartCoroutine(PersistentData.trySyncStars());
 						
