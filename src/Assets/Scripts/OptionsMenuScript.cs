@@ -93,9 +93,11 @@ public class OptionsMenuScript : MonoBehaviour
     WWW www = new WWW(url);
     yield return www;
 
-    PersistentData.username = newName;
-    PlayerPrefs.SetString("username", newName);
-    origUsername = string.Copy(newName);
+    if (new JSONObject(www.text).getString("status").Equals("ok")) {
+      PersistentData.username = newName;
+      PlayerPrefs.SetString("username", newName);
+      origUsername = string.Copy(newName);
+    }
   }
 
   private void PurchaseSuceeded(string data)
