@@ -276,5 +276,15 @@ public class PhantomLayerTests
 		Assert.Equal(3, boxes.Count);
 		PhantomPoint mid = SlotUtilityFunctions.GetSymbolMidPosition(2, SlotUtilityFunctions.GetPaylineShape(0, SlotTypes.PHANTOM_5X3).GetRowForReel(2), SlotTypes.PHANTOM_5X3);
 		Assert.Equal(mid.x * 1024, boxes[2].rect.x + boxes[2].rect.width / 2, 1);
+
+		// a paybox drawn on its own takes the colour it is given
+		Run(() => renderer.DrawPaybox(1, 2, 50, new PhantomColor(1, 0, 0, 1)));
+		Assert.Equal(new Color(1, 0, 0, 1).ToString(), Assert.Single(Draws("paybox")).color.ToString());
+
+		// a 40-line 5x3 machine draws its bet lines past the 25th
+		renderer.slotType = SlotTypes.OBDEREL_5X3;
+		Run(() => renderer.DrawPayline(30, 0, 0, true));
+		Assert.NotEmpty(Draws("payline"));
+		Assert.Empty(PlayerLoop.Errors);
 	}
 }

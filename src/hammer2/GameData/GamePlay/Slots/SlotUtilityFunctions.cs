@@ -306,7 +306,11 @@ public class SlotUtilityFunctions
         if (slotType == (SlotTypes)0 || slotType == SlotTypes.UNITY_5X3 || slotType == SlotTypes.OBDEREL_5X3
             || slotType == SlotTypes.OBDEREL_MECHANICAL_5X3)
         {
-            return unity5x3PaylineOffsets[payline];
+            // the lines past these 25 offsets (30 and 40 line machines) are drawn with none
+            if (payline < unity5x3PaylineOffsets.Length)
+            {
+                return unity5x3PaylineOffsets[payline];
+            }
         }
         else if (slotType == SlotTypes.OBDEREL_CLASSIC_5X3 ||
             slotType == SlotTypes.OBDEREL_CLASSIC_REI ||

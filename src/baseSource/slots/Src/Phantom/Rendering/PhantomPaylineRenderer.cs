@@ -384,6 +384,7 @@ public class PhantomPaylineRenderer : PaylineRenderer
 		float payboxHeight = SlotUtilityFunctions.GetPayboxHeight(slotType);
 
     RenderTransform rt = new RenderTransform();
+		rt.color = color;
 		PhantomRect payboxRect = new PhantomRect(0, 0, payboxWidth, payboxHeight);
 		PhantomPoint midPos = SlotUtilityFunctions.GetSymbolMidPosition(reel, row, slotType);
     payboxRect.x = midPos.x - payboxWidth/2f;
