@@ -198,6 +198,15 @@ public class PhantomLayerTests
 		// turned clockwise around its middle (102.4, 384): the top left corner lands at (152.4, 284)
 		Assert.Equal(90, draws[2].rotation, 3);
 		AssertRect(draws[2].rect, 152.4f, 284, 200, 100);
+
+		// the top cell of a two-cell sheet with its lower half clipped off: the top quarter of the sheet is drawn
+		Texture2D sheet = new Texture2D(100, 200) { name = "sheet" };
+		Run(() => {
+			DrawUtils.SetClipRect(new PhantomRect(0, 0, 1, 0.5f));
+			DrawUtils.DrawTexture(sheet, new PhantomRect(0, 0.25f, 0.5f, 0.5f), new PhantomRect(0, 0, 1, 0.5f), null);
+			DrawUtils.UnSetClipRect();
+		});
+		AssertRect(Assert.Single(Draws("sheet")).source, 0, 0, 1, 0.25f);
 	}
 
 	[Fact]

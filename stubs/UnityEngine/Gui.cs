@@ -22,7 +22,7 @@ namespace UnityEngine
 		internal float height;
 	}
 
-	// One recorded draw: the rect is in screen pixels, origin top left
+	// One recorded draw: the rect is in screen pixels, the source in texture fractions, both with the origin top left
 	public struct DrawRecord
 	{
 		public string kind;
@@ -49,10 +49,11 @@ namespace UnityEngine
 
 	public static class Graphics
 	{
-		// screenRect in GUI coordinates (through GUI.matrix), sourceRect in texture fractions
+		// screenRect in GUI coordinates (through GUI.matrix), sourceRect in texture fractions with the origin bottom left,
+		// as Unity's; recorded with the origin top left, as the draw rect is
 		public static void DrawTexture(Rect screenRect, Texture texture, Rect sourceRect, int leftBorder, int rightBorder, int topBorder, int bottomBorder, Color color)
 		{
-			GUI.Record("texture", null, null, texture, screenRect, sourceRect, color);
+			GUI.Record("texture", null, null, texture, screenRect, new Rect(sourceRect.x, 1 - sourceRect.y - sourceRect.height, sourceRect.width, sourceRect.height), color);
 		}
 	}
 

@@ -88,7 +88,7 @@ public class DrawUtils
 	 * The draw primitive: part of a texture (rSource in texture fractions, origin top left) into rDest (screen
 	 * fractions), tinted, rotated clockwise by fRotate degrees around the middle of rDest, flipped as a negative
 	 * source width or height. The clip rect trims what lies outside it from both rects alike and drops what lies
-	 * wholly outside. Ends as one Graphics.DrawTexture in screen pixels.
+	 * wholly outside. Ends as one Graphics.DrawTexture in screen pixels, whose source rect has its origin bottom left.
 	 */
 	public static void DrawTexture(Texture tex, PhantomRect rDest, PhantomRect rSource, PhantomColor color, float fRotate, bool bHorizFlip, bool bVertFlip)
 	{
@@ -115,12 +115,12 @@ public class DrawUtils
 		}
 
 		Rect screenRect = new Rect(rDest.x * Screen.width, rDest.y * Screen.height, rDest.w * Screen.width, rDest.h * Screen.height);
-		Rect sourceRect = new Rect(rSource.x, rSource.y, rSource.w, rSource.h);
+		Rect sourceRect = new Rect(rSource.x, 1.0f - rSource.y - rSource.h, rSource.w, rSource.h);
 		if (bHorizFlip) {
 			sourceRect = new Rect(rSource.x + rSource.w, sourceRect.y, -rSource.w, sourceRect.height);
 		}
 		if (bVertFlip) {
-			sourceRect = new Rect(sourceRect.x, rSource.y + rSource.h, sourceRect.width, -rSource.h);
+			sourceRect = new Rect(sourceRect.x, 1.0f - rSource.y, sourceRect.width, -rSource.h);
 		}
 
 		Matrix4x4 oldMatrix = GUI.matrix;
