@@ -513,7 +513,7 @@ public class ReelObject : SlotReel {
 	
 	public override bool IsShifting()
 	{
-		if(iState == ReelStates.STOPPED)
+		if(iState != ReelStates.SHIFTING)
 		{
 			return false;
 		}

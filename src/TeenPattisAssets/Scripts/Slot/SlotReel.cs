@@ -570,7 +570,7 @@ public class SlotReel
 	//Inspects whether or not reel is shifting 
 	public virtual bool IsShifting()
 	{
-		return iState != ReelStates.STOPPED;
+		return iState == ReelStates.SHIFTING;
 	}
 	
 	//Triggers symbol animation on a singular symbol position

@@ -98,7 +98,7 @@ public class ModularSlotReel : SlotReel
                     }
                 case ReelStates.SPINNING:
                     {
-                        tempFrameTime = fFramesPerSecond[i] + (1000f / fFramesPerSecond[i]);
+                        tempFrameTime = fAnimTime[i] + (1000f / fFramesPerSecond[i]);
 
                         if (PhantomUtil.PhantomGetTimeMS() > tempFrameTime && fAnimTime[i] + 55.5f < PhantomUtil.PhantomGetTimeMS())
                         {
