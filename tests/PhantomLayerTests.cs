@@ -198,6 +198,15 @@ public class PhantomLayerTests
 		// turned clockwise around its middle (102.4, 384): the top left corner lands at (152.4, 284)
 		Assert.Equal(90, draws[2].rotation, 3);
 		AssertRect(draws[2].rect, 152.4f, 284, 200, 100);
+
+		// the top cell of a two-cell sheet with its lower half clipped off: the top quarter of the sheet is drawn
+		Texture2D sheet = new Texture2D(100, 200) { name = "sheet" };
+		Run(() => {
+			DrawUtils.SetClipRect(new PhantomRect(0, 0, 1, 0.5f));
+			DrawUtils.DrawTexture(sheet, new PhantomRect(0, 0.25f, 0.5f, 0.5f), new PhantomRect(0, 0, 1, 0.5f), null);
+			DrawUtils.UnSetClipRect();
+		});
+		AssertRect(Assert.Single(Draws("sheet")).source, 0, 0, 1, 0.25f);
 	}
 
 	[Fact]
@@ -276,5 +285,15 @@ public class PhantomLayerTests
 		Assert.Equal(3, boxes.Count);
 		PhantomPoint mid = SlotUtilityFunctions.GetSymbolMidPosition(2, SlotUtilityFunctions.GetPaylineShape(0, SlotTypes.PHANTOM_5X3).GetRowForReel(2), SlotTypes.PHANTOM_5X3);
 		Assert.Equal(mid.x * 1024, boxes[2].rect.x + boxes[2].rect.width / 2, 1);
+
+		// a paybox drawn on its own takes the colour it is given
+		Run(() => renderer.DrawPaybox(1, 2, 50, new PhantomColor(1, 0, 0, 1)));
+		Assert.Equal(new Color(1, 0, 0, 1).ToString(), Assert.Single(Draws("paybox")).color.ToString());
+
+		// a 40-line 5x3 machine draws its bet lines past the 25th
+		renderer.slotType = SlotTypes.OBDEREL_5X3;
+		Run(() => renderer.DrawPayline(30, 0, 0, true));
+		Assert.NotEmpty(Draws("payline"));
+		Assert.Empty(PlayerLoop.Errors);
 	}
 }
