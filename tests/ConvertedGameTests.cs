@@ -238,6 +238,27 @@ public class ConvertedGameTests : PhantomFiveReelConvertedSlotGame
 		Assert.DoesNotContain(PlayerLoop.LastFrameDraws, d => d.texture == "banner");
 	}
 
+	[Theory]
+	[InlineData(0f, 90f, 0)]
+	[InlineData(90f, 0f, 0)]
+	[InlineData(0f, 90f, 2)]
+	[InlineData(90f, 0f, 2)]
+	public void ARotateAndReturnGoesOutAndBackEachTime(float fFrom, float fTo, int nTimes)
+	{
+		PlayerLoop.Reset();
+		PhantomMovingTexture texture = new PhantomMovingTexture();
+		float fStart = PhantomUtil.PhantomGetTimeMS();
+		texture.RotateAndReturn(fFrom, fTo, 400f, nTimes);
+		// out and back take 200 ms each (each leg starts on the frame that saw the last one end): at 700 ms the
+		// texture is on its second way back
+		while (PhantomUtil.PhantomGetTimeMS() - fStart < 700f)
+		{
+			PlayerLoop.Frame();
+			texture.Update();
+		}
+		Assert.InRange(Math.Abs(texture.GetRotDegree() - fFrom), 30f, 75f);
+	}
+
 	[Fact]
 	public void AMoveAtAVelocityTakesItsDistanceOverThatSpeed()
 	{

@@ -1514,6 +1514,7 @@ public class PhantomFiveReelConvertedSlotGame : PhantomFiveReelSlotGame
 					    {
 						    if (!this.m_bIncreasingRotDegree)
 						    {
+							    this.m_bIncreasingRotDegree = true;
 							    if (this.m_bLoopRotation)
 							    {
 								    this.m_MIRotationControl.Move(0f, this.m_fEndRot, this.m_dwRotationTime / 2f);
@@ -1540,6 +1541,7 @@ public class PhantomFiveReelConvertedSlotGame : PhantomFiveReelSlotGame
 					    }
 					    else if (this.m_bIncreasingRotDegree)
 					    {
+						    this.m_bIncreasingRotDegree = false;
 						    if (this.m_bLoopRotation)
 						    {
 							    this.m_MIRotationControl.Move(0f, this.m_fEndRot, this.m_dwRotationTime / 2f);
