@@ -25,9 +25,11 @@ public class ComponentTests
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.PAYOUT, second);
 		Assert.Equal(VetoResult.ALLOWED, SlotEventDispatcher.Broadcast(new SlotEventPayout(10, 1)));
 		Assert.Equal(VetoResult.NO_LISTENERS, SlotEventDispatcher.Broadcast(new SlotEventLosingSpin()));
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SLOT_SPECIAL_EVENT, e => heard.Add("special"));
+		Assert.Equal(VetoResult.ALLOWED, SlotEventDispatcher.Broadcast(new SlotEventSlotSpecialEvent(1, 5)));
 		SlotEventDispatcher.RemoveAllSlotEventListeners(first);
 		SlotEventDispatcher.Broadcast(new SlotEventPayout(10, 1));
-		Assert.Equal(new[] { "first", "second", "second" }, heard);
+		Assert.Equal(new[] { "first", "second", "special", "second" }, heard);
 	}
 
 	[Theory]
@@ -53,6 +55,26 @@ public class ComponentTests
 		string random = Util.buildRandomString(16);
 		Assert.Equal(16, random.Length);
 		Assert.All(random, c => Assert.True(char.IsLetter(c) && c < 128));
+	}
+
+	[Fact]
+	public void AShuffleDealsEveryOrderAlike()
+	{
+		// 6000 shuffles of three: each of the six orders comes about 1000 times
+		Random.seed = 19;
+		Dictionary<string, int> counts = new Dictionary<string, int>();
+		for (int n = 0; n < 6000; n++)
+		{
+			PhantomArrayList<int> list = new PhantomArrayList<int>();
+			list.Add(1);
+			list.Add(2);
+			list.Add(3);
+			list.Shuffle();
+			string order = "" + list[0] + list[1] + list[2];
+			counts[order] = counts.GetValueOrDefault(order) + 1;
+		}
+		Assert.Equal(6, counts.Count);
+		Assert.All(counts.Values, count => Assert.InRange(count, 920, 1080));
 	}
 
 	[Fact]

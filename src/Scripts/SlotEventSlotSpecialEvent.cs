@@ -6,6 +6,7 @@ public class SlotEventSlotSpecialEvent : SlotEvent
 
 	public SlotEventSlotSpecialEvent(int specialEventID, int eventData)
 	{
+		this.eventType = SlotEventTypes.SLOT_SPECIAL_EVENT;
 		this.specialEventID = specialEventID;
 		this.eventData = eventData;
 	}

@@ -74,7 +74,7 @@ public class PhantomArrayList<T> {
         for (int i = arrayList.Count - 1; i > 0; --i)
         {
             T tempObject = arrayList[i];
-            int iRandom = Random.Range(0, arrayList.Count);
+            int iRandom = Random.Range(0, i + 1);
             arrayList[i] = arrayList[iRandom];
             arrayList[iRandom] = tempObject;
         }
