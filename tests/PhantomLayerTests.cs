@@ -226,6 +226,27 @@ public class PhantomLayerTests
 	}
 
 	[Fact]
+	public void AWavyParticleIsPlacedOnItsWave()
+	{
+		Run(() => { });
+		GameObject go = new GameObject("wavy");
+		go.AddComponent<MeshFilter>();
+		PhantomUnityParticle particle = go.AddComponent<PhantomUnityParticle>();
+		particle.createTime = PhantomUtil.PhantomGetTimeMS();
+		particle.lifetime = 10000f;
+		particle.initialPosition = new PhantomPoint(0.5f, 0.5f);
+		particle.width = particle.height = 0.1f;
+		particle.startScale = particle.endScale = particle.startFade = particle.endFade = 1f;
+		particle.bWavy = true;
+		particle.amplitude = 0.1f;
+		particle.period = 1000f;
+		// still, a quarter period on: the top of the wave, 0.1 of the screen (76.8 world units) below the middle
+		PlayerLoop.Wait(0.25f);
+		Assert.InRange(go.transform.position.y, -77f, -74f);
+		Assert.Empty(PlayerLoop.Errors);
+	}
+
+	[Fact]
 	public void CounterLoopPlaysItsStingerOnTheNextBeatAndFadesTheLoopOut()
 	{
 		SlotCounterLoop counter = new SlotCounterLoop();

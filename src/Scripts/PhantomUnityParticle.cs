@@ -155,7 +155,7 @@ public class PhantomUnityParticle : MonoBehaviour {
 		
 		lastUpdateTime = fCurrentTime;
 		
-		PhantomRect screenRect = new PhantomRect(position.x - width/2.0f, position.y - height/2.0f, width, height);
+		PhantomRect screenRect = new PhantomRect(position.x + offset.x - width/2.0f, position.y + offset.y - height/2.0f, width, height);
 
 		// calculate fade with particle alpha
 		Color[] colors = new Color[4] {
