@@ -49,6 +49,7 @@ public class SlotCounterLoop
 	{
 		this.pLoop = null;
 		this.pStinger = null;
+		this.eState = SlotCreditCounterStates.IDLE;
 		if (strLoopSFXFilename.Length == 0)
 		{
 			return;

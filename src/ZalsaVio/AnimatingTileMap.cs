@@ -261,7 +261,7 @@ public class AnimatingTileMap
 	{
 		if (staticSymbolTileMap != null)
 		{
-			return staticSymbolTileMap.GetDrawWidth();
+			return staticSymbolTileMap.GetDrawHeight();
 		}
 		return 0;
 	}

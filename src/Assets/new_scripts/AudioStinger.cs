@@ -19,7 +19,7 @@ public class AudioStinger : MonoBehaviour
 		// Wait until the next measure begins... at this point we stop our audio and Play One Shot our
 		//  stinger, preserving looping. Note that this could easily be edited to play/pause quarter, eighth, 
 		//  etc notes instead.
-		while (currentBeat <= startingBeat)
+		while (currentBeat == startingBeat)
 		{
 			currentBeat = (int)(audioSource.time * (bpm / 60.0f));
 			yield return new WaitForSeconds(0.05f); // 20 times a second granularity

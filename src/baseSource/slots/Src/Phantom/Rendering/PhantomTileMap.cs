@@ -80,6 +80,11 @@ public class PhantomTileMap
 		return fDrawWidth;
 	}
 
+	public float GetDrawHeight()
+	{
+		return fDrawHeight;
+	}
+
 	// The texture holding the frame and the frame's rect in it (texture fractions, origin top left)
 	protected bool GetTile(int frame, out Texture2D tex, out PhantomRect source)
 	{
